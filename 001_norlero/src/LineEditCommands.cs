@@ -1,0 +1,7 @@
+namespace norlero
+{
+    public static class LineEditCommands
+    {
+        public const string MeoWallet = "meowallet";
+    }
+}

@@ -1,0 +1,9 @@
+namespace norlero.Utils
+{
+	public enum IconState
+	{
+		Normal = 0,
+		Shadow,
+		Blinking
+	}
+}
