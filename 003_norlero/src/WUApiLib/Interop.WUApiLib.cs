@@ -113,4 +113,20 @@ namespace WUApiLib
 		[DispId(1610743820), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Interface)]
 		ISearchResult Search([In, MarshalAs(UnmanagedType.BStr)] string criteria);
 	}
+
+	/// <summary>
+	/// Embedded COM collection of updates; no member of it is called.
+	/// </summary>
+	[CompilerGenerated, Guid("07F7438C-7709-4CA5-B518-91279288134E"), TypeIdentifier, ComImport]
+	public interface UpdateCollection
+	{
+	}
+
+	/// <summary>
+	/// Embedded COM collection of strings; no member of it is called.
+	/// </summary>
+	[CompilerGenerated, Guid("EFF90582-2DDC-480F-A06D-60F3FBC362C3"), TypeIdentifier, ComImport]
+	public interface StringCollection
+	{
+	}
 }

@@ -68,6 +68,32 @@ namespace norlero.WizardLibrary
         }
 
         /// <summary>
+        /// A missing database file is created from the schema shipped in this library (wizard.sql).
+        /// </summary>
+        static Database()
+        {
+            if (!File.Exists(SqliteDBName))
+            {
+                try
+                {
+                    using (var schema = new StreamReader(typeof(Database).Assembly.GetManifestResourceStream("norlero.WizardLibrary.wizard.sql")))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    {
+                        conn.Open();
+                        using (SQLiteCommand cmd = new SQLiteCommand(schema.ReadToEnd(), conn))
+                        {
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                }
+                catch (Exception exc)
+                {
+                    Console.Error.WriteLine("Database: " + exc.Message);
+                }
+            }
+        }
+
+        /// <summary>
         /// Execute sql sentence
         /// </summary>
         /// <param name="sql">SQL Sentence</param>

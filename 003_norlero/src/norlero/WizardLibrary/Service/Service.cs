@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Management;
-using Simple.DotNMap;
 using System.Runtime.Serialization;
 
 

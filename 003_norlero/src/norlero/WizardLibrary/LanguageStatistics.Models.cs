@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace norlero.WizardLibrary
+{
+    internal partial class LanguageStatistics
+    {
+        private Hashtable models = new Hashtable();
+    }
+}
