@@ -17,7 +17,7 @@ namespace sdk_desktop_csharp
             this.pin = pin;
             using (var httpClient = new HttpClient())
             {
-                var url = "https://support-portal.example/api/platform";
+                var url = Properties.Settings.Default.PortalUrl + "api/platform";
                 var formContent = new FormUrlEncodedContent(new[]
                     {
                 new KeyValuePair<string, string>("platform", "desktop"),
@@ -48,7 +48,7 @@ namespace sdk_desktop_csharp
  
         {
             WebClient wc = new WebClient();
-            var url = new Uri("https://support-portal.example/rel/DalmerioRemoteSupport.exe");
+            var url = new Uri(Properties.Settings.Default.PortalUrl + "rel/DalmerioRemoteSupport.exe");
             filename = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DalmerioRemoteSupport.exe"); 
             if (System.IO.File.Exists(filename))
             {

@@ -19,7 +19,7 @@ namespace sdk_desktop_csharp
                 Console.WriteLine("Initializing SDK...");
                 var task = Task.Run(() =>
                 {
-                    platform.makeLicenseRequest("org.example.helper", "YOUR_LICENSE_KEY", args[1]);
+                    platform.makeLicenseRequest("YOUR_LICENSE_KEY", "org.example.helper", args[1]);
                 });
                 Console.ReadLine();
             }

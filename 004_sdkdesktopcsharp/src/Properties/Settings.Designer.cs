@@ -12,5 +12,14 @@ namespace sdk_desktop_csharp.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://support-portal.example/")]
+        public string PortalUrl {
+            get {
+                return ((string)(this["PortalUrl"]));
+            }
+        }
     }
 }
