@@ -33,6 +33,7 @@ namespace norlero.WizardLibrary
         public const string K_FILE = "F"; //File 
         public const string K_SNIPPET = "S"; //Code snippet
         public const string K_UPDATE = "U"; //Wizard Updated
+        public const string K_UPDATED_FAIL = "FAIL"; //Version recorded when an update could not be installed
 
 
         internal const string DEVICE_FRIENDLY_NAME_CODE = "DeviceFriendlyName";

@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
+using System.Management;
 using System.Web;
+using System.Windows.Forms;
 
 namespace norlero.WizardLibrary
 {
@@ -132,6 +136,114 @@ namespace norlero.WizardLibrary
         {
             string[] parts = path.TrimEnd('\\', '/').Split('\\', '/');
             return parts.Length <= 4 ? path : string.Join(Path.DirectorySeparatorChar.ToString(), parts[0], "...", parts[parts.Length - 2], parts[parts.Length - 1]) + Path.DirectorySeparatorChar;
+        }
+
+        public static void ShowDialog_Error(string title, string message)
+        {
+            MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static bool ShowDialog_YesNo(string title, string message)
+        {
+            return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// A balloon from a tray icon of its own, with the given icon or the program's.
+        /// </summary>
+        public static void ShowNotificationBalloon(string title, string text, Icon icon)
+        {
+            var notifyIcon = new NotifyIcon { Icon = icon ?? SystemIcons.Application, Visible = true };
+            notifyIcon.BalloonTipClosed += (s, e) => notifyIcon.Dispose();
+            notifyIcon.ShowBalloonTip(5000, title, text, ToolTipIcon.Info);
+        }
+
+        public static Bitmap GetFileIconAsBitmap(string fileName)
+        {
+            try
+            {
+                return Icon.ExtractAssociatedIcon(fileName).ToBitmap();
+            }
+            catch (Exception ex)
+            {
+                Database.InsertEvent("Misc.GetFileIconAsBitmap: " + ex.Message, "wizard", "me", true);
+                return SystemIcons.WinLogo.ToBitmap();
+            }
+        }
+
+        /// <summary>
+        /// The properties of each product of the class (AntiVirusProduct, FirewallProduct) that the
+        /// Windows security center knows; empty when it cannot be asked.
+        /// </summary>
+        public static List<Dictionary<string, string>> GetSecurityProductInfo(string productClass)
+        {
+            var products = new List<Dictionary<string, string>>();
+            try
+            {
+                using (var searcher = new ManagementObjectSearcher(@"root\SecurityCenter2", "SELECT * FROM " + productClass))
+                {
+                    foreach (ManagementBaseObject product in searcher.Get())
+                    {
+                        var properties = new Dictionary<string, string>();
+                        foreach (PropertyData property in product.Properties)
+                            properties[property.Name] = Convert.ToString(property.Value);
+                        products.Add(properties);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Database.InsertEvent("Misc.GetSecurityProductInfo: " + ex.Message, "wizard", "me", true);
+            }
+            return products;
+        }
+
+        /// <summary>
+        /// Creates (startup true) or removes the shortcut lnkName to execName in the user's Startup
+        /// folder; true when the folder then is as asked.
+        /// </summary>
+        public static bool PutInUserStartUp(bool startup, string lnkName, string description, string execName)
+        {
+            string lnkPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), lnkName);
+            try
+            {
+                if (!startup)
+                {
+                    File.Delete(lnkPath);
+                    return true;
+                }
+                Type shellType = Type.GetTypeFromProgID("WScript.Shell", true);
+                object shell = Activator.CreateInstance(shellType);
+                var shortcut = (IWshRuntimeLibrary.IWshShortcut)shellType.InvokeMember("CreateShortcut", BindingFlags.InvokeMethod, null, shell, new object[] { lnkPath });
+                shortcut.TargetPath = execName;
+                shortcut.Description = description;
+                shortcut.Save();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Database.InsertEvent("Misc.PutInUserStartUp: " + ex.Message, "wizard", "me", true);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Starts fileName as another user; false, and the failure logged, when it cannot.
+        /// </summary>
+        public static bool StartProcessAs(string userName, string domain, string password, string fileName, string arguments)
+        {
+            try
+            {
+                var securePassword = new System.Security.SecureString();
+                foreach (char c in password) securePassword.AppendChar(c);
+                Process.Start(new ProcessStartInfo(fileName, arguments) { UserName = userName, Domain = domain, Password = securePassword, UseShellExecute = false });
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Database.InsertEvent("Misc.StartProcessAs: " + fileName + ": " + ex.Message, "wizard", "me", true);
+                return false;
+            }
         }
     }
 }
