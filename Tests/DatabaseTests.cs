@@ -4,6 +4,8 @@ using norlero.WizardLibrary;
 using norlero.WizardLibrary.Serialization;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace norlero.Tests
 {
     public class DatabaseTests
