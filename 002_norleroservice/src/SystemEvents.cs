@@ -108,7 +108,7 @@ namespace norlero.service
                 using(wiz_Threshold threshold = Database.GetThreshold(notification.ThresholdId))
                 {
                     // Inverse threshold
-                    if (threshold.Type == wiz_ThresholdType.Inverse && notification.SourceThresholdId > 0)
+                    if (threshold.Version == wiz_ThresholdVersion.Inverse && notification.SourceThresholdId > 0)
                     {
                         scripts.AddRange(Database.GetScriptsByThresholdId(notification.SourceThresholdId));
                     }

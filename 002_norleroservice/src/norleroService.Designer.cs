@@ -237,7 +237,7 @@ namespace norlero.service
             insertEventOptions.Add("Session ID", changeDescription.SessionId.ToString());
             insertEventOptions.Add("Session User", Misc.GetEnvironmentUsername());
 
-            SystemEvents.ReportEvent("system", "session", wiz_Notification.SeverityLevel.Info,
+            SystemEvents.ReportEvent("system", "session", wiz_Notification.SeverityLevel.Informational,
                 0, 0, insertEventOptions, string.Empty, changeDescription.Reason.ToString());
         }
 
