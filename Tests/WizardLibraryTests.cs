@@ -19,6 +19,12 @@ namespace norlero.Tests
         }
 
         [Fact]
+        public void BareAddressesBecomeAbsoluteLinksAndAbsoluteOnesStay()
+        {
+            Assert.Equal("See http://www.example.org or https://www.example.net/a", Misc.ConvertUrlsToLinks("See www.example.org or https://www.example.net/a"));
+        }
+
+        [Fact]
         public void StoredSecretsAndScriptTokensReadBackAsWritten()
         {
             string cipher = Security.Encrypt("proxy secret");

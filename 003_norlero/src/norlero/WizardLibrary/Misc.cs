@@ -83,11 +83,12 @@ namespace norlero.WizardLibrary
         }
 
         /// <summary>
-        /// Writes every http(s) address in text as [url](url), a form that survives HtmlEncode.
+        /// Makes every bare www. address an absolute http:// link; the text stays readable in a
+        /// label and survives HtmlEncode.
         /// </summary>
         public static string ConvertUrlsToLinks(string text)
         {
-            return text == null ? null : Regex.Replace(text, @"https?://[^\s<>""]+", m => "[" + m.Value + "](" + m.Value + ")");
+            return text == null ? null : Regex.Replace(text, @"(?<![/\w.])www\.[^\s<>""]+", m => "http://" + m.Value);
         }
 
         public static bool IsRunningInAdministratorMode()
