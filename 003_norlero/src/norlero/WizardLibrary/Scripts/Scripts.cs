@@ -20,7 +20,7 @@ namespace norlero.WizardLibrary.Scripts
         /// Fallback wait in milliseconds, used only when a script's own Timeout is zero or
         /// negative.
         /// </summary>
-        private const Int32 K_DEFAULT_TIMEOUT = 15000;
+        internal const Int32 K_DEFAULT_TIMEOUT = 15000;
 
         /// <summary>
         /// Extension given to the temporary script file. cscript picks the script engine from the
@@ -358,7 +358,7 @@ namespace norlero.WizardLibrary.Scripts
         /// </summary>
         /// <param name="scriptType"></param>
         /// <returns></returns>
-        private static String CreateTmpFilePath(wiz_Script.ScriptSyntax scriptType)
+        internal static String CreateTmpFilePath(wiz_Script.ScriptSyntax scriptType)
         {
             // GetTempFileName creates an empty .tmp file. It is deleted so that only the renamed
             // path is used, e.g. "tmp1A2B.tmp" becomes "tmp1A2B.vbs".

@@ -14,7 +14,7 @@ namespace norlero.WizardLibrary.Scripts
             Boolean executed = false;
             try
             {
-                String scriptFilePath = Path.ChangeExtension(Path.GetTempFileName(), ".ps1");
+                String scriptFilePath = wiz_ScriptIntegration.CreateTmpFilePath(script.Syntax);
                 File.WriteAllText(scriptFilePath, script.Script);
                 using (var terminal = new Process())
                 {
@@ -25,7 +25,7 @@ namespace norlero.WizardLibrary.Scripts
                     terminal.StartInfo.CreateNoWindow = true;
                     terminal.Start();
                     script.Output = terminal.StandardOutput.ReadToEnd();
-                    terminal.WaitForExit((script.Timeout > 0) ? script.Timeout : 15000);
+                    terminal.WaitForExit((script.Timeout > 0) ? script.Timeout : wiz_ScriptIntegration.K_DEFAULT_TIMEOUT);
                     if (terminal.HasExited) { executed = (terminal.ExitCode == 0); }
                 }
                 File.Delete(scriptFilePath);
