@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using norlero.View.Full.ucDialog;
+using static norlero.View.Full.ucDialog;
 using norlero.WizardLibrary;
+using NativeMethods = norlero.WizardLibrary.NativeMethods;
 
 namespace norlero
 {
@@ -205,7 +206,7 @@ namespace norlero
                                 string sdomain = string.Empty;
                                 string spwd = string.Empty;
 
-                                Database.GetAdministratorSettings(ref userName, ref sdomain, ref spwd);
+                                Database.GetAdministratorSettings(out userName, out sdomain, out spwd);
                                 Misc.StartProcessAs(userName, sdomain, Security.Decrypt(spwd), filePatch, argument);
                             }
                         }

@@ -2,6 +2,7 @@ using System;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using norlero.WizardLibrary;
+using NativeMethods = norlero.WizardLibrary.NativeMethods;
 
 namespace norlero {
     internal class GlobalHotkey : IMessageFilter {
@@ -65,7 +66,8 @@ namespace norlero {
                 if (!NativeMethods.User32.RegisterHotKey(_hWnd, _id, modifier, key)) {
                     throw new ApplicationException("Hotkey allready in use");
                 }
-            } catch (Exception) {
+            } catch (Exception ex) {
+                Database.InsertEvent("GlobalHotkey.Register: " + ex.Message, "wizard", "me", true);
             }
         }
 

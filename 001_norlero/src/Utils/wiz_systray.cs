@@ -1,4 +1,3 @@
-using norlero.Enumerations;
 using norlero.Properties;
 using System;
 using System.Drawing;

@@ -130,7 +130,7 @@ namespace norlero.View.Full
             
             try
             {
-                Database.GetAdministratorSettings(ref strUsername, ref strPassword, ref strCurrentPassword);
+                Database.GetAdministratorSettings(out strUsername, out strPassword, out strCurrentPassword);
             }
             catch (Exception ex)
             {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using norlero.WizardLibrary;
-using static norlero.ucDialog;
+using static norlero.View.Full.ucDialog;
 
 
 namespace norlero.View.Full

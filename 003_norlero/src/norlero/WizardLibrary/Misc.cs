@@ -14,6 +14,8 @@ using System.Windows.Forms;
 
 namespace norlero.WizardLibrary
 {
+    public enum IconSize { ExtraLarge = 48 }
+
     public static class Misc
     {
         /// <summary>
@@ -159,17 +161,18 @@ namespace norlero.WizardLibrary
             notifyIcon.ShowBalloonTip(5000, title, text, ToolTipIcon.Info);
         }
 
-        public static Bitmap GetFileIconAsBitmap(string fileName)
+        public static Bitmap GetFileIconAsBitmap(string fileName, IconSize size)
         {
+            Icon icon = SystemIcons.WinLogo;
             try
             {
-                return Icon.ExtractAssociatedIcon(fileName).ToBitmap();
+                icon = Icon.ExtractAssociatedIcon(fileName);
             }
             catch (Exception ex)
             {
                 Database.InsertEvent("Misc.GetFileIconAsBitmap: " + ex.Message, "wizard", "me", true);
-                return SystemIcons.WinLogo.ToBitmap();
             }
+            return new Bitmap(icon.ToBitmap(), (int)size, (int)size);
         }
 
         /// <summary>
