@@ -297,9 +297,18 @@ namespace norlero
             });
         }
 
+        /// <summary>
+        /// The notification is read at once: its owner may dispose it before the send. Once the
+        /// server has stored it, it is marked as sent.
+        /// </summary>
         public static void Request_RegisterNotification(wiz_Notification notification)
         {
-            Send("notification", new { deviceId = Misc.GetDeviceUniqueID(), notification }, answer => { });
+            long id = notification.Id;
+            Send("notification", new { deviceId = Misc.GetDeviceUniqueID(), notification = JObject.FromObject(notification) }, answer =>
+            {
+                if ((bool?)answer["stored"] == true)
+                    Database.MarkNotificationAsSent(id);
+            });
         }
 
         /// <summary>

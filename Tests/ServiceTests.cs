@@ -1,0 +1,45 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+using norlero.service;
+using norlero.WizardLibrary;
+using norlero.WizardLibrary.Service;
+using Xunit;
+
+namespace norlero.Tests
+{
+    public class ServiceTests
+    {
+        [Fact]
+        public void ProcessStartAndStopAreSavedAndSentToTheServer()
+        {
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Process server = LicenceRequestTests.StartSupportServer(dataFile, out int port);
+            Properties.Settings.Default.Endpoint = $"http://127.0.0.1:{port}/";
+            Database.SaveThreshold(new wiz_Threshold { Id = 901, Type = wiz_ThresholdType.process, Name = "sleep", Definition = "sleep", Active = true, ActiveUser = true, Notify = true });
+            SystemEvents.Start();
+            ProcessesManagement.Start();
+            try
+            {
+                Process.Start("sleep", "2").WaitForExit();
+                JToken[] sent = new JToken[0];
+                for (int i = 0; i < 50 && sent.Length < 2; i++)
+                {
+                    Thread.Sleep(200);
+                    sent = JObject.Parse(File.ReadAllText(dataFile))["notifications"].Select(n => n["notification"]).Where(n => (int)n["thresholdId"] == 901).ToArray();
+                }
+                Assert.Equal(new[] { "start", "stop" }, sent.Select(n => (string)n["sCategory"]));
+                Assert.Equal("stop", Database.GetNotification((int)sent[1]["id"]).Category);
+            }
+            finally
+            {
+                ProcessesManagement.Stop();
+                SystemEvents.Stop();
+                Database.DeleteThresholds(wiz_ThresholdType.process);
+                server.Kill();
+            }
+        }
+    }
+}
