@@ -16,6 +16,9 @@ namespace norlero
     /// </summary>
     public class frmMain : Form
     {
+        /// <summary>The support line that the phone screen calls.</summary>
+        private const string K_SUPPORT_LINE = "support";
+
         private readonly classWizardTableLayoutPanel panelView = new classWizardTableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 1 };
         private readonly ContextMenuStrip menu = new ContextMenuStrip();
         private readonly wiz_systray systray;
@@ -30,6 +33,8 @@ namespace norlero
             Text = StringResources.geral_ApplicationTitle;
             Size = new Size(Settings.Default.Width, Settings.Default.Heigth);
             Icon = Resources.icon_dark;
+            panelView.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            panelView.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
             Controls.Add(panelView);
             startHidden = mode == "hidden";
 
@@ -41,7 +46,7 @@ namespace norlero
             menu.Items.Add("Entry panel", null, (s, e) => ShowView(new ucEntryPanel()));
             menu.Items.Add(StringResources.mainPanel_CheckProtection, null, (s, e) => ShowView(new ucCheckProtection()));
             menu.Items.Add("About", null, (s, e) => ShowView(new ucAbout()));
-            menu.Items.Add("Phone", null, (s, e) => new frmPhone().Show());
+            menu.Items.Add("Phone", null, (s, e) => new frmPhone(K_SUPPORT_LINE).Show());
             menu.Items.Add("Technician access", null, (s, e) => new frmAccessControl().ShowDialog(this));
             menu.Items.Add("Customer authentication", null, (s, e) => new frmCustomerAuthenticationAccessControl().ShowDialog(this));
             menu.Items.Add("Exit", null, (s, e) => Application.Exit());
@@ -82,25 +87,31 @@ namespace norlero
             hotkey.HotKeyPressed += (s, a) => ShowWindow();
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            Link.OnUserAuthenticated -= UserAuthenticated;
-            ucWelcome.OnShowMessage -= ShowMessage;
-            ucAccount.OnShowMessage -= ShowMessage;
-            ucPreferences.OnShowMessage -= ShowMessage;
-            ucSendHelpRequest.OnShowMessage -= ShowMessage;
-            ClassUpdate.OnShowMessage -= ShowMessage;
-            try
+            if (disposing)
             {
-                hotkey?.Unregister();
+                Link.OnUserAuthenticated -= UserAuthenticated;
+                ucWelcome.OnShowMessage -= ShowMessage;
+                ucAccount.OnShowMessage -= ShowMessage;
+                ucPreferences.OnShowMessage -= ShowMessage;
+                ucSendHelpRequest.OnShowMessage -= ShowMessage;
+                ClassUpdate.OnShowMessage -= ShowMessage;
+                if (hotkey != null)
+                {
+                    try
+                    {
+                        hotkey.Unregister();
+                    }
+                    catch (Exception ex)
+                    {
+                        Database.InsertEvent("frmMain.Dispose: " + ex.Message, "wizard", "me", true);
+                    }
+                    GC.SuppressFinalize(hotkey);
+                }
+                systray.Dispose();
             }
-            catch (Exception ex)
-            {
-                Database.InsertEvent("frmMain.OnFormClosed: " + ex.Message, "wizard", "me", true);
-            }
-            GC.SuppressFinalize(hotkey);
-            systray.Dispose();
-            base.OnFormClosed(e);
+            base.Dispose(disposing);
         }
 
         public void ShowWindow()

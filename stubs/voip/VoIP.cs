@@ -95,6 +95,7 @@ namespace Ozeki.VoIP
             bool valid = !string.IsNullOrWhiteSpace(Account.UserName) && !string.IsNullOrWhiteSpace(Account.DomainHost);
             ThreadPool.QueueUserWorkItem(s =>
             {
+                Thread.Sleep(PhoneCall.K_STEP_MILLISECONDS);
                 RegistrationStateChanged?.Invoke(this, new RegistrationStateChangedArgs(RegState.RegistrationRequested, null));
                 RegistrationStateChanged?.Invoke(this, valid ? new RegistrationStateChangedArgs(RegState.RegistrationSucceeded, null)
                     : new RegistrationStateChangedArgs(RegState.Error, "account has no user or domain"));
@@ -104,7 +105,7 @@ namespace Ozeki.VoIP
 
     internal class PhoneCall : IPhoneCall
     {
-        private const int K_STEP_MILLISECONDS = 300;
+        internal const int K_STEP_MILLISECONDS = 300;
         private CallState state = CallState.Setup;
         public string DialedNumber { get; }
         public event EventHandler<CallStateChangedArgs> CallStateChanged;
