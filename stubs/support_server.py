@@ -12,6 +12,8 @@ Routes:
   POST /link/<op>     the client's and the service's Link operations: a JSON object in, a JSON
                       object out, each answer computed from the data (see LINK).
   GET  /account       the page that Link opens for a sign-in token or a client's subscriptions.
+  GET  /updates/<file> the update provider: lastversion.txt and askwhizz_<version>.exe from the folder
+                      "updates" beside the data file.
 """
 import datetime, hashlib, html, json, os, sys, threading, uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -238,6 +240,8 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_GET(self):
         url = urlparse(self.path)
+        if url.path.startswith("/updates/"):
+            return self.update_file(os.path.basename(url.path))
         q = {k: v[0] for k, v in parse_qs(url.query).items()}
         data = self.server.store.data
         client = client_of(data, data["tokens"].get(q.get("token"), q.get("client")))
@@ -249,6 +253,17 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Type", "text/html; charset=utf-8")
         self.end_headers()
         self.wfile.write(page.encode())
+
+    def update_file(self, name):
+        path = os.path.join(os.path.dirname(os.path.abspath(self.server.store.path)), "updates", name)
+        if not name or not os.path.isfile(path):
+            return self.reply(404, {"error": "no such update file"})
+        data = open(path, "rb").read()
+        self.send_response(200)
+        self.send_header("Content-Type", "application/octet-stream")
+        self.send_header("Content-Length", str(len(data)))
+        self.end_headers()
+        self.wfile.write(data)
 
     def reply(self, code, obj):
         data = json.dumps(obj).encode()

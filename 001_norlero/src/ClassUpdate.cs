@@ -13,7 +13,7 @@ namespace norlero
     {
 
         #region | COSTANTS |
-        internal const string K_PROVIDER_URL = @"https://updates.provider.example/updates/";
+        internal static string K_PROVIDER_URL => Properties.Settings.Default.ProviderUrl;
         internal const int K_DAYS = 3;
         #endregion
 
@@ -117,7 +117,7 @@ namespace norlero
                 // service monitors this file and shuts down program to perform the update opperation.
                 string doorFile;
 
-                doorFile = System.IO.Path.Combine(KnownFolders.GetPath(KnownFolders.KnownFolder.Downloads), "askWhizz.txt");
+                doorFile = System.IO.Path.Combine(KnownFolders.GetPath(KnownFolders.KnownFolder.CommonDownloads), "askWhizz.txt");
 
                 try
                 {
@@ -150,7 +150,7 @@ namespace norlero
             //
             // Check if remote file exists
             string downloadPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + @"versions";
-            const string remotefile = K_PROVIDER_URL+"lastversion.txt";
+            string remotefile = K_PROVIDER_URL+"lastversion.txt";
 
             if (Misc.DownloadRemoteResource(remotefile, downloadPath))
             {

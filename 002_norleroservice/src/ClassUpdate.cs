@@ -10,7 +10,7 @@ namespace norlero.service
     /// </summary>
     public static class ClassUpdate
     {
-        private const string K_PROVIDER_URL = "https://link.updates.example/updates/";
+        private static string K_PROVIDER_URL => Properties.Settings.Default.ProviderUrl;
         private static string resourceFileName = "askwhizz_{0}.exe";
         private const int K_DAYS = 3;
 
