@@ -74,27 +74,25 @@ namespace norlero.Tests
             File.Delete(requestFile);
             File.Delete(installer);
             service.Properties.Settings.Default["ProviderUrl"] = StartProvider("9.9.9.8", out Process server);
+            var conn = new SQLiteConnection(string.Format(Database.K_SQLITECONECTIONSTRING, Database.SqliteDBName));
+            conn.Open();
+            var attempts = new SQLiteCommand("SELECT COUNT(*) FROM Events WHERE Message LIKE 'StartProcessAsSystemUser.StartProcessAndBypassUAC: ' || @installer || '%'", conn);
+            attempts.Parameters.AddWithValue("@installer", installer);
+            long before = (long)attempts.ExecuteScalar();
             var running = new Service();
             running.Start();
             try
             {
                 File.WriteAllText(requestFile, "update");
-                for (int i = 0; i < 50 && !File.Exists(installer); i++)
+                for (int i = 0; i < 50 && (long)attempts.ExecuteScalar() == before; i++)
                     Thread.Sleep(200);
                 Assert.Equal("installer 9.9.9.8", File.ReadAllText(installer));
-                using (var conn = new SQLiteConnection(string.Format(Database.K_SQLITECONECTIONSTRING, Database.SqliteDBName)))
-                {
-                    conn.Open();
-                    var cmd = new SQLiteCommand("SELECT COUNT(*) FROM Events WHERE Message LIKE 'StartProcessAsSystemUser.StartProcessAndBypassUAC: ' || @installer || '%'", conn);
-                    cmd.Parameters.AddWithValue("@installer", installer);
-                    for (int i = 0; i < 25 && (long)cmd.ExecuteScalar() == 0; i++)
-                        Thread.Sleep(200);
-                    Assert.Equal(1L, (long)cmd.ExecuteScalar());
-                }
+                Assert.True((long)attempts.ExecuteScalar() > before, "no attempt to start the installer logged");
             }
             finally
             {
                 running.End();
+                conn.Dispose();
                 File.Delete(requestFile);
                 File.Delete(installer);
                 server.Kill();

@@ -248,7 +248,7 @@ namespace norlero.View.Full
             if (checkBoxStayConnected.InvokeRequired)
             {
                 Link.DelegateUserIsFreemium m = new Link.DelegateUserIsFreemium(handle_isFreemium);
-                this.Invoke(m, new object[] { isFreemium });
+                checkBoxStayConnected.Invoke(m, new object[] { isFreemium });
                 return;
             }
 
