@@ -77,8 +77,13 @@ def new_user(data, client_id, email, password, name):
     return user
 
 
+def users_of(data, q):
+    """The user rows (one per client) whose user name and password hash are q's."""
+    return [u for u in data["users"] if u["username"] == q.get("username") and u["password"] == q.get("password")]
+
+
 def signin(data, q):
-    users = [u for u in data["users"] if u["username"] == q.get("username") and u["password"] == q.get("password")]
+    users = users_of(data, q)
     user = next((u for u in users if u["clientId"] == q.get("clientId")), users[0] if users else None)
     return {"user": user_view(data, user) if user else None}
 
@@ -121,7 +126,7 @@ def contract_status(data, q):
 
 
 def related_products(data, q):
-    users = [u for u in data["users"] if u["username"] == q.get("username") and u["password"] == q.get("password")]
+    users = users_of(data, q)
     clients = [client_of(data, u["clientId"]) for u in users]
     return {"products": [{"ClientId": c["id"], "Name": "%s (%s)" % (data["products"][c["productId"]]["name"], c["name"])} for c in clients]}
 
@@ -170,7 +175,7 @@ def signin_by_agent(data, q):
 
 
 def page_token(data, q, url):
-    users = [u for u in data["users"] if u["username"] == q.get("username") and u["password"] == q.get("password")]
+    users = users_of(data, q)
     if not users:
         return {"url": None}
     token = uuid.uuid4().hex
@@ -206,7 +211,7 @@ LINK = {
     "relatedproducts": lambda d, q, url: related_products(d, q),
     "contractstatus": lambda d, q, url: contract_status(d, q),
     "partnerinfo": lambda d, q, url: {"html": (client_of(d, q.get("clientId")) or {}).get("partnerInfo", "")},
-    "isfreemium": lambda d, q, url: {"freemium": client_info(d, q)["client"] is not None and client_info(d, q)["client"]["ProductType"] == "freemium"},
+    "isfreemium": lambda d, q, url: {"freemium": (client_info(d, q)["client"] or {}).get("ProductType") == "freemium"},
     "languages": lambda d, q, url: {"languages": d["languages"]},
     "subscriptions": lambda d, q, url: {"url": url + "account?client=%s" % q.get("clientId")},
     "autologintoken": page_token,

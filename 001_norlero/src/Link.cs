@@ -280,7 +280,10 @@ namespace norlero
         public static void RequestUser_GetClientInfoById(string clientId)
         {
             Send("clientinfo", new { clientId }, answer =>
-                OnClientInfoReceived?.Invoke(answer["client"] is JObject, answer["client"] is JObject client ? client.ToObject<wiz_User>() : null));
+            {
+                JObject client = answer["client"] as JObject;
+                OnClientInfoReceived?.Invoke(client != null, client?.ToObject<wiz_User>());
+            });
         }
 
         /// <summary>
