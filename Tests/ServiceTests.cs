@@ -18,6 +18,7 @@ namespace norlero.Tests
             string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Process server = LicenceRequestTests.StartSupportServer(dataFile, out int port);
             Properties.Settings.Default.Endpoint = $"http://127.0.0.1:{port}/";
+            Database.CleanUserInfo();
             Database.SaveThreshold(new wiz_Threshold { Id = 901, Type = wiz_ThresholdType.process, Name = "sleep", Definition = "sleep", Active = true, ActiveUser = true, Notify = true });
             SystemEvents.Start();
             ProcessesManagement.Start();
