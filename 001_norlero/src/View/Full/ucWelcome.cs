@@ -17,6 +17,7 @@ namespace norlero.View.Full
 
         private void ShowTabPage(TabPage tabPage)
         {
+            tcMain.Focus();
             tcMain.TabPages.Clear();
             tcMain.TabPages.Add(tabPage);
         }
