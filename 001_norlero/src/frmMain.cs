@@ -47,8 +47,8 @@ namespace norlero
             menu.Items.Add(StringResources.mainPanel_CheckProtection, null, (s, e) => ShowView(new ucCheckProtection()));
             menu.Items.Add("About", null, (s, e) => ShowView(new ucAbout()));
             menu.Items.Add("Phone", null, (s, e) => new frmPhone(K_SUPPORT_LINE).Show());
-            menu.Items.Add("Technician access", null, (s, e) => new frmAccessControl().ShowDialog(this));
-            menu.Items.Add("Customer authentication", null, (s, e) => new frmCustomerAuthenticationAccessControl().ShowDialog(this));
+            menu.Items.Add("Technician access", null, (s, e) => ShowDialog(new frmAccessControl()));
+            menu.Items.Add("Customer authentication", null, (s, e) => ShowDialog(new frmCustomerAuthenticationAccessControl()));
             menu.Items.Add("Exit", null, (s, e) => Application.Exit());
             systray = new wiz_systray(true, StringResources.geral_ApplicationTitle, Icon, menu);
             systray.MouseClicked += (s, e) => ShowWindow();
@@ -133,6 +133,13 @@ namespace norlero
             CurrentView = view;
             if (IsHandleCreated)
                 ShowWindow();
+        }
+
+        /// <summary>Disposed once closed, so that the dialog leaves Link's events.</summary>
+        private void ShowDialog(Form dialog)
+        {
+            using (dialog)
+                dialog.ShowDialog(this);
         }
 
         private ucAccount NewAccountView()
