@@ -1,10 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using norlero.View.Full;
 using norlero.WizardLibrary;
+using norlero.WizardLibrary.Bot;
 using Xunit;
 
 namespace norlero.Tests
@@ -21,8 +28,6 @@ namespace norlero.Tests
                 { "Preferences", typeof(ucPreferences) },
                 { StringResources.mainPanel_FindFiles, typeof(ucFindFiles) },
                 { "Send help request", typeof(ucSendHelpRequest) },
-                { "Subscription", typeof(ucSubscription) },
-                { "Entry panel", typeof(ucEntryPanel) },
                 { StringResources.mainPanel_CheckProtection, typeof(ucCheckProtection) },
                 { "About", typeof(ucAbout) },
             };
@@ -83,6 +88,38 @@ namespace norlero.Tests
             }
         }
 
+        /// <summary>Starts the stand-in with dataFile, creates an account there and signs it in through Link.</summary>
+        private static Process SignedIn(string name, string email, string dataFile)
+        {
+            Process server = LicenceRequestTests.StartSupportServer(dataFile, out int port);
+            Properties.Settings.Default.Endpoint = $"http://127.0.0.1:{port}/";
+            var answered = new AutoResetEvent(false);
+            Link.DelegateAccountCreated created = (clientId, n, u, p) => answered.Set();
+            Link.DelegateUserAuthenticated authenticated = ok => answered.Set();
+            Link.OnAccountCreated += created;
+            Link.OnUserAuthenticated += authenticated;
+            Link.RequestCustomerCreateAccount(name, email, Security.EncryptMD5("secret1"), "");
+            Assert.True(answered.WaitOne(10000));
+            Link.RequestUser_Authentication(email, Security.EncryptMD5("secret1"), 0);
+            Assert.True(answered.WaitOne(10000));
+            Link.OnAccountCreated -= created;
+            Link.OnUserAuthenticated -= authenticated;
+            Assert.True(Link.User.IsAuthenticated);
+            return server;
+        }
+
+        /// <summary>Clicks the tray menu's item and waits, handling the window's messages, until the main window shows a T.</summary>
+        private static T Shown<T>(frmMain main, string item) where T : Control
+        {
+            main.MenuItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            for (int i = 0; i < 100 && !(main.CurrentView is T); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return Assert.IsType<T>(main.CurrentView);
+        }
+
         /// <summary>
         /// Runs action while a timer closes every other window that opens, and returns their titles. Mono opens no
         /// address (Process.Start of a URL fails here), so Link's OpenPage shows its failure message instead.
@@ -109,6 +146,61 @@ namespace norlero.Tests
                 }
             }
             return texts;
+        }
+
+        [Fact]
+        public void SubscriptionShowsThePlansOfferedToTheClientAndSubscribingOpensTheCustomerArea()
+        {
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Process server = SignedIn("Loja Sol", "sol@example.org", dataFile);
+            try
+            {
+                using (var main = new frmMain("hidden"))
+                {
+                    main.Visible = true;
+                    ucSubscription view = Shown<ucSubscription>(main, "Subscription");
+                    var plans = (object[])typeof(ucSubscription).GetField("Subscriptions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    Assert.Equal(new[] { "Business" }, plans.Select(p => (string)JObject.Parse(p.ToString())["Name"]));
+
+                    Func<int> tokens = () => JObject.Parse(File.ReadAllText(dataFile))["tokens"].Count();
+                    List<string> messages = ClosingMessageBoxes(main, view.SubscriptionClicked, () => tokens() == 1);
+                    Assert.Equal(1, tokens());
+                    Assert.Contains(StringResources.geral_ApplicationTitle, messages);
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+
+        [Fact]
+        public void EntryPanelShowsTheServersCardWhoseButtonOpensTheClientsPage()
+        {
+            Process server = SignedIn("Casa Rio", "rio@example.org", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            try
+            {
+                using (var main = new frmMain("hidden"))
+                {
+                    main.Visible = true;
+                    ucEntryPanel view = Shown<ucEntryPanel>(main, "Entry panel");
+                    Attachment attachment = Assert.Single(view.EntryPanel.Attachments);
+                    Assert.Equal(HeroCard.ContentType, attachment.ContentType);
+                    HeroCard card = JsonConvert.DeserializeObject<HeroCard>(attachment.Content.ToString());
+                    Assert.Equal("Casa Rio", card.Title);
+                    CardAction button = Assert.Single(card.Buttons);
+                    Assert.Equal("openUrl", button.Type);
+                    using (var client = new WebClient())
+                        Assert.Contains("Casa Rio", client.DownloadString((string)button.Value));
+
+                    List<string> messages = ClosingMessageBoxes(main, () => view.EntryPanelHeroCardButtonClick(JsonConvert.SerializeObject(button)), () => true);
+                    Assert.Contains(StringResources.geral_ApplicationTitle, messages);
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
         }
     }
 }

@@ -11,7 +11,7 @@ Routes:
                       stores the request and always refuses it (403): it never grants a licence.
   POST /link/<op>     the client's and the service's Link operations: a JSON object in, a JSON
                       object out, each answer computed from the data (see LINK).
-  GET  /account       the page that Link opens for a sign-in token or a client's subscriptions.
+  GET  /account       the page that Link opens for a sign-in token, or the entry panel's link to a client.
   GET  /updates/<file> the update provider: lastversion.txt and askwhizz_<version>.exe from the folder
                       "updates" beside the data file.
 """
@@ -44,8 +44,10 @@ def md5(text):
 
 
 SEED = {
-    "products": {"104": {"name": "Home", "type": "freemium", "tickets": 1},
-                 "200": {"name": "Business", "type": "premium", "tickets": 10}},
+    "products": {"104": {"name": "Home", "type": "freemium", "tickets": 1, "price": 0, "currency": "EUR",
+                         "description": "1 help request*E-mail support"},
+                 "200": {"name": "Business", "type": "premium", "tickets": 10, "price": 29.99, "currency": "EUR",
+                         "description": "10 help requests*Remote support*Phone calls"}},
     "redeem_codes": {"BUSINESS-2026": "200"},
     "languages": {"en": "English", "pt": "Português", "es": "Español"},
     "support_types": {"1": "Remote support", "2": "Phone call", "3": "On-site visit"},
@@ -158,6 +160,25 @@ def help_request(data, q):
     return {"success": True, "errorCode": 1}
 
 
+def subscriptions(data, q):
+    """The plans offered to a client: the products other than its own."""
+    client = client_of(data, q.get("clientId"))
+    return {"plans": [{"Name": p["name"], "Currency": p["currency"], "UnitPrice": p["price"], "Description": p["description"]}
+                      for pid, p in data["products"].items() if client and pid != client["productId"]]}
+
+
+def entry_panel(data, q, url):
+    """A bot message with one hero card: the client, its product and its tickets left, and a link to its page."""
+    client = client_of(data, q.get("clientId"))
+    if not client:
+        return {"activity": None}
+    product = data["products"][client["productId"]]
+    card = {"Title": client["name"], "Subtitle": "%s (%s)" % (product["name"], product["type"]),
+            "Text": "Help requests left: %d" % contract_status(data, q)["tickets"], "Images": [],
+            "Buttons": [{"Type": "openUrl", "Title": "Your account", "Value": url + "account?client=%s" % client["id"]}]}
+    return {"activity": {"Attachments": [{"ContentType": "application/vnd.microsoft.card.hero", "Content": card}]}}
+
+
 def agent_of(data, username, password):
     return next((a for a in data["agents"] if a["username"] == username and a["password"] == password), None)
 
@@ -213,7 +234,8 @@ LINK = {
     "partnerinfo": lambda d, q, url: {"html": (client_of(d, q.get("clientId")) or {}).get("partnerInfo", "")},
     "isfreemium": lambda d, q, url: {"freemium": (client_info(d, q)["client"] or {}).get("ProductType") == "freemium"},
     "languages": lambda d, q, url: {"languages": d["languages"]},
-    "subscriptions": lambda d, q, url: {"url": url + "account?client=%s" % q.get("clientId")},
+    "subscriptions": lambda d, q, url: subscriptions(d, q),
+    "entrypanel": entry_panel,
     "autologintoken": page_token,
     "supporttypes": lambda d, q, url: {"types": d["support_types"]},
     "helprequest": lambda d, q, url: help_request(d, q),

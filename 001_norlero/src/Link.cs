@@ -43,6 +43,8 @@ namespace norlero
         public delegate void DelegateAgentAuthentication(int agentId, bool authenticated);
         public delegate void DelegateClientInfoReceived(bool validClient, wiz_User client);
         public delegate void DelegateUserAuthenticationByAgentField(bool done, string message);
+        public delegate void DelegateSubscriptionsReceived(object[] subscriptions);
+        public delegate void DelegateEntryPanelReceived(MessageActivity entryPanel);
 
         public static event DelegateConnectionChange OnConnectionChange;
         public static event DelegateUserAuthenticated OnUserAuthenticated;
@@ -60,6 +62,8 @@ namespace norlero
         public static event DelegateAgentAuthentication OnAgentAuthenticated;
         public static event DelegateClientInfoReceived OnClientInfoReceived;
         public static event DelegateUserAuthenticationByAgentField OnUserAuthenticationByAgentField;
+        public static event DelegateSubscriptionsReceived OnSubscriptionsReceived;
+        public static event DelegateEntryPanelReceived OnEntryPanelReceived;
         #endregion
 
         public enum FontSizeOptions { Small, Normal, Large, ExtraLarge }
@@ -236,7 +240,13 @@ namespace norlero
 
         public static void RequestUser_GetSubscriptions()
         {
-            Send("subscriptions", new { clientId = User.ClientID }, answer => OpenPage((string)answer["url"]));
+            Send("subscriptions", new { clientId = User.ClientID }, answer =>
+                OnSubscriptionsReceived?.Invoke(answer["plans"]?.ToObject<object[]>() ?? new object[0]));
+        }
+
+        public static void RequestUser_GetEntryPanel()
+        {
+            Send("entrypanel", new { clientId = User.ClientID }, answer => OnEntryPanelReceived?.Invoke(answer["activity"]?.ToObject<MessageActivity>()));
         }
 
         public static void Request_GetAutoLoginToken()

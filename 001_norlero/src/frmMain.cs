@@ -7,6 +7,7 @@ using norlero.View;
 using norlero.View.Full;
 using norlero.View.Minimal;
 using norlero.WizardLibrary;
+using norlero.WizardLibrary.Bot;
 
 namespace norlero
 {
@@ -42,8 +43,8 @@ namespace norlero
             menu.Items.Add("Preferences", null, (s, e) => ShowView(new ucPreferences()));
             menu.Items.Add(StringResources.mainPanel_FindFiles, null, (s, e) => ShowView(new ucFindFiles()));
             menu.Items.Add("Send help request", null, (s, e) => ShowView(new ucSendHelpRequest()));
-            menu.Items.Add("Subscription", null, (s, e) => ShowView(new ucSubscription()));
-            menu.Items.Add("Entry panel", null, (s, e) => ShowView(new ucEntryPanel()));
+            menu.Items.Add("Subscription", null, (s, e) => Link.RequestUser_GetSubscriptions());
+            menu.Items.Add("Entry panel", null, (s, e) => Link.RequestUser_GetEntryPanel());
             menu.Items.Add(StringResources.mainPanel_CheckProtection, null, (s, e) => ShowView(new ucCheckProtection()));
             menu.Items.Add("About", null, (s, e) => ShowView(new ucAbout()));
             menu.Items.Add("Phone", null, (s, e) => new frmPhone(K_SUPPORT_LINE).Show());
@@ -54,6 +55,8 @@ namespace norlero
             systray.MouseClicked += (s, e) => ShowWindow();
 
             Link.OnUserAuthenticated += UserAuthenticated;
+            Link.OnSubscriptionsReceived += SubscriptionsReceived;
+            Link.OnEntryPanelReceived += EntryPanelReceived;
             ucWelcome.OnShowMessage += ShowMessage;
             ucAccount.OnShowMessage += ShowMessage;
             ucPreferences.OnShowMessage += ShowMessage;
@@ -92,6 +95,8 @@ namespace norlero
             if (disposing)
             {
                 Link.OnUserAuthenticated -= UserAuthenticated;
+                Link.OnSubscriptionsReceived -= SubscriptionsReceived;
+                Link.OnEntryPanelReceived -= EntryPanelReceived;
                 ucWelcome.OnShowMessage -= ShowMessage;
                 ucAccount.OnShowMessage -= ShowMessage;
                 ucPreferences.OnShowMessage -= ShowMessage;
@@ -163,6 +168,26 @@ namespace norlero
                 BeginInvoke(new Link.DelegateUserAuthenticated(UserAuthenticated), authenticated);
             else if (authenticated && CurrentView is ucWelcome)
                 ShowView(NewAccountView());
+        }
+
+        private void SubscriptionsReceived(object[] subscriptions)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Link.DelegateSubscriptionsReceived(SubscriptionsReceived), new object[] { subscriptions });
+                return;
+            }
+            ucSubscription subscription = new ucSubscription(subscriptions);
+            subscription.SubscriptionClick += (s, e) => Link.Request_GetAutoLoginToken();
+            ShowView(subscription);
+        }
+
+        private void EntryPanelReceived(MessageActivity entryPanel)
+        {
+            if (InvokeRequired)
+                BeginInvoke(new Link.DelegateEntryPanelReceived(EntryPanelReceived), entryPanel);
+            else
+                ShowView(new ucEntryPanel(entryPanel));
         }
 
         private void ShowMessage(string message, ucDialog.DialogType dialogType, object[] parameters, ucDialog.ButtonClickEventHandler handler)
