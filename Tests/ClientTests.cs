@@ -78,45 +78,57 @@ namespace norlero.Tests
             using (var main = new frmMain("hidden"))
             {
                 main.Visible = true;
-                ClosingMessageBoxes(main, () => main.MenuItems.Cast<ToolStripItem>().Single(i => i.Text == "Customer authentication").PerformClick(), () => true);
-                var answered = new ManualResetEvent(false);
-                Link.DelegateUserAuthenticated authenticated = ok => answered.Set();
-                Link.OnUserAuthenticated += authenticated;
-                Link.RequestUser_Authentication("ana@example.org", Security.EncryptMD5("wrong"), 0);
-                Assert.True(answered.WaitOne(10000));
-                Link.OnUserAuthenticated -= authenticated;
+                ClosingMessageBoxes(main, () => Click(main, "Customer authentication"), () => true);
+                Assert.Equal(false, SignInAnswer("ana@example.org", Security.EncryptMD5("wrong")));
             }
         }
 
-        /// <summary>Starts the stand-in with dataFile, creates an account there and signs it in through Link.</summary>
+        /// <summary>Starts the stand-in with dataFile, creates an account there and signs it in through Link (a failed sign-in stops the stand-in).</summary>
         private static Process SignedIn(string name, string email, string dataFile)
         {
             Process server = LicenceRequestTests.StartSupportServer(dataFile, out int port);
             Properties.Settings.Default.Endpoint = $"http://127.0.0.1:{port}/";
-            var answered = new AutoResetEvent(false);
-            Link.DelegateAccountCreated created = (clientId, n, u, p) => answered.Set();
-            Link.DelegateUserAuthenticated authenticated = ok => answered.Set();
-            Link.OnAccountCreated += created;
-            Link.OnUserAuthenticated += authenticated;
-            Link.RequestCustomerCreateAccount(name, email, Security.EncryptMD5("secret1"), "");
-            Assert.True(answered.WaitOne(10000));
-            Link.RequestUser_Authentication(email, Security.EncryptMD5("secret1"), 0);
-            Assert.True(answered.WaitOne(10000));
-            Link.OnAccountCreated -= created;
-            Link.OnUserAuthenticated -= authenticated;
-            Assert.True(Link.User.IsAuthenticated);
-            return server;
+            try
+            {
+                LinkTests.Answer<Link.DelegateAccountCreated>(add => (clientId, n, u, p) => add(clientId),
+                    d => Link.OnAccountCreated += d, d => Link.OnAccountCreated -= d, () => Link.RequestCustomerCreateAccount(name, email, Security.EncryptMD5("secret1"), ""));
+                SignInAnswer(email, Security.EncryptMD5("secret1"));
+                Assert.True(Link.User.IsAuthenticated);
+                return server;
+            }
+            catch
+            {
+                server.Kill();
+                throw;
+            }
+        }
+
+        private static object SignInAnswer(string email, string password)
+        {
+            return LinkTests.Answer<Link.DelegateUserAuthenticated>(add => ok => add(ok),
+                d => Link.OnUserAuthenticated += d, d => Link.OnUserAuthenticated -= d, () => Link.RequestUser_Authentication(email, password, 0));
+        }
+
+        private static void Click(frmMain main, string item)
+        {
+            main.MenuItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+        }
+
+        /// <summary>Handles the window's messages until done, for ten seconds at most.</summary>
+        private static void HandleMessagesUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
         }
 
         /// <summary>Clicks the tray menu's item and waits, handling the window's messages, until the main window shows a T.</summary>
         private static T Shown<T>(frmMain main, string item) where T : Control
         {
-            main.MenuItems.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-            for (int i = 0; i < 100 && !(main.CurrentView is T); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
+            Click(main, item);
+            HandleMessagesUntil(() => main.CurrentView is T);
             return Assert.IsType<T>(main.CurrentView);
         }
 
@@ -139,11 +151,7 @@ namespace norlero.Tests
                 };
                 closer.Start();
                 action();
-                for (int i = 0; i < 100 && !(done() && texts.Count > 0); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                HandleMessagesUntil(() => done() && texts.Count > 0);
             }
             return texts;
         }

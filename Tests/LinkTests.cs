@@ -101,7 +101,7 @@ namespace norlero.Tests
         }
     
         /// <summary>Sends request and returns what its event handed on, as handler shapes it.</summary>
-        private static object Answer<D>(Func<Action<object>, D> handler, Action<D> subscribe, Action<D> unsubscribe, Action request)
+        internal static object Answer<D>(Func<Action<object>, D> handler, Action<D> subscribe, Action<D> unsubscribe, Action request)
         {
             var answer = new BlockingCollection<object>();
             D received = handler(answer.Add);
