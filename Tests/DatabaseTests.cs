@@ -25,5 +25,18 @@ namespace norlero.Tests
             Assert.Equal(11, stored.conversationID);
             Assert.Equal(wiz_Message.MessageType.Chat, stored.message_type);
         }
+
+        [Fact]
+        public void ShowWelcomeReadsBackAsItWasSet()
+        {
+            Link.User = new wiz_User();
+            Database.CleanUserInfo();
+            Database.UpdateShowWelcome(false);
+            Link.LoadUserInfo();
+            Assert.False(Link.User.ShowWelcome);
+            Database.UpdateShowWelcome(true);
+            Link.LoadUserInfo();
+            Assert.True(Link.User.ShowWelcome);
+        }
     }
 }

@@ -39,6 +39,27 @@ namespace norlero.Tests
         }
 
         [Fact]
+        public void AStoredScriptLoadsWithItsMessage()
+        {
+            var stored = new wiz_Script { Id = 77, Name = "tidy", Script = "echo 1", Message = "Run tidy now?" };
+            Assert.True(stored.Save());
+            var loaded = new wiz_Script();
+            loaded.Load(77);
+            Assert.Equal("Run tidy now?", loaded.Message);
+        }
+
+        [Fact]
+        public void DeletingAContainerRemovesTheKeysItHeld()
+        {
+            string container = "norlero-test-" + System.Guid.NewGuid();
+            string first = AsymmetricEncryptionService.GetKeyFromContainer(false, container).PublicPrivateKeyPairXml;
+            Assert.Equal(first, AsymmetricEncryptionService.GetKeyFromContainer(false, container).PublicPrivateKeyPairXml);
+            Assert.True(AsymmetricEncryptionService.DeleteKeyFromContainer(container).Success);
+            Assert.NotEqual(first, AsymmetricEncryptionService.GetKeyFromContainer(false, container).PublicPrivateKeyPairXml);
+            AsymmetricEncryptionService.DeleteKeyFromContainer(container);
+        }
+
+        [Fact]
         public void ChoosingACardButtonMarksItAndDisablesTheOthers()
         {
             Database.UpdateUserInfo("bot@example.org", "104", "Basic", "pw", "8", 5, "Bot", false, true, "freemium", "1", "Acme", "en");

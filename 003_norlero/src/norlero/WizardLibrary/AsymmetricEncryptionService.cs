@@ -99,6 +99,10 @@ namespace norlero.WizardLibrary
             {
                 keyPair.ExceptionMessage = "Exception caught while generating the key pair: " + ex.Message;
             }
+            finally
+            {
+                rsaProvider.Dispose();
+            }
 
             return keyPair;
         }
@@ -110,7 +114,7 @@ namespace norlero.WizardLibrary
         {
             OperationResult opResult = new OperationResult();
 
-            var csp = new CspParameters { KeyContainerName = containerName };
+            var csp = new CspParameters { KeyContainerName = containerName, Flags = CspProviderFlags.UseMachineKeyStore };
 
             RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(csp);
 
@@ -163,6 +167,10 @@ namespace norlero.WizardLibrary
             {
                 keyPair.ExceptionMessage = "Exception caught while loading the key pair: " + ex.Message;
             }
+            finally
+            {
+                rsaProvider.Dispose();
+            }
 
             return keyPair;
         }
@@ -177,10 +185,10 @@ namespace norlero.WizardLibrary
         public static AsymmetricEncryption Encrypt(string message, string publicKeyAsXml)
         {
             AsymmetricEncryption asymmetricEncryption = new AsymmetricEncryption();
+            RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider();
 
             try
             {
-                RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider();
 
                 rsaProvider.FromXmlString(publicKeyAsXml);
 
@@ -202,6 +210,10 @@ namespace norlero.WizardLibrary
             {
                 asymmetricEncryption.ExceptionMessage = "Exception caught while encrypting the message: " + ex.Message;
             }
+            finally
+            {
+                rsaProvider.Dispose();
+            }
 
             return asymmetricEncryption;
         }
@@ -216,10 +228,10 @@ namespace norlero.WizardLibrary
         public static AsymmetricDecryption Decrypt(string encryptedAsBase64, string privateKeyAsXml)
         {
             AsymmetricDecryption asymmetricDecryption = new AsymmetricDecryption();
+            RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider();
 
             try
             {
-                RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider();
 
                 // Malformed Base64 throws here and is reported as a failure like any other error.
                 byte[] asBytes = Convert.FromBase64String(encryptedAsBase64);
@@ -236,6 +248,10 @@ namespace norlero.WizardLibrary
             catch (Exception ex)
             {
                 asymmetricDecryption.ExceptionMessage = "Exception caught while decrypting the cipher: " + ex.Message;
+            }
+            finally
+            {
+                rsaProvider.Dispose();
             }
 
             return asymmetricDecryption;

@@ -326,11 +326,12 @@ namespace norlero.WizardLibrary
                             // had.
                             transaction.Commit();
                         }
-                        catch (Exception)
+                        catch (Exception exc)
                         {
-                            // The rollback is not logged. The caller sees only a localId of 0 or
-                            // one read before the failure.
+                            // The rolled back row has no ID: the caller sees a localId of 0.
+                            localId = 0;
                             transaction.Rollback();
+                            Database.InsertEvent("Database.InsertDialogMessage: \n" + message + exc.Message, "wizard", "me", true);
                         }
 
 
@@ -1010,7 +1011,7 @@ namespace norlero.WizardLibrary
                 Database.ExecuteNonQuery($@"  DELETE FROM Events 
                                     WHERE Type = '{type}' 
                                     AND DATETIME(Date) <= DATETIME('{date}')
-                                    AND roomid = (SELECT roomid FROM UserInfo)");
+                                    AND (roomid = (SELECT roomid FROM UserInfo) OR IFNULL(roomid, 0) = 0)");
             }
             catch (Exception exc)
             {
@@ -1207,9 +1208,8 @@ namespace norlero.WizardLibrary
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
                     {
                         cmd.CommandText = "UPDATE UserInfo SET showWelcome = @showWelcome";
-                        // Unlike UpdateUserInfo, this passes the bool directly, not "Y"/"N".
-                        // LoadUserInfo reads the column as "Y" only.
-                        cmd.Parameters.Add(new SQLiteParameter("@showWelcome", showWelcome));
+                        // Stored as "Y"/"N", as UpdateUserInfo does; LoadUserInfo reads "Y" only.
+                        cmd.Parameters.Add(new SQLiteParameter("@showWelcome", showWelcome ? "Y" : "N"));
                         cmd.ExecuteNonQuery();
                     }
                 }

@@ -86,6 +86,7 @@ namespace norlero.WizardLibrary
                         }
                         else
                         {
+                            success = false;
                             // The error code is read right after the failing call. SetLastError on
                             // the import keeps it from being overwritten.
                             message = new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error()).Message;
@@ -103,7 +104,8 @@ namespace norlero.WizardLibrary
             }
             finally
             {
-                // Both handles are closed on every path, including exceptions, so none leak.
+                // Both handles and the identity are closed on every path, including exceptions, so none leak.
+                tempWindowsIdentity?.Dispose();
                 if (token != IntPtr.Zero)
                 {
                     CloseHandle(token);

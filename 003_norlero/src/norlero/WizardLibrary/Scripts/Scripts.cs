@@ -205,12 +205,11 @@ namespace norlero.WizardLibrary.Scripts
 
                             transaction.Commit();
                         }
-                        catch (Exception)
+                        catch (Exception e)
                         {
-                            // Both deletes are rolled back and the exception ends here. The outer
-                            // catch logs only errors from opening the connection or starting the
-                            // transaction.
+                            // Both deletes are rolled back and the failure is logged.
                             transaction.Rollback();
+                            Database.InsertEvent("wiz_ScriptIntegration.DeleteAllScripts: " + e.Message, "wizard");
                         }
                     }
                 }
@@ -329,18 +328,19 @@ namespace norlero.WizardLibrary.Scripts
                                 terminal.StartInfo.CreateNoWindow = true;
 
                                 terminal.Start();
-                                // Standard output is read to the end before waiting, because
-                                // waiting first could block once the child fills the redirected
-                                // pipe.
-                                script.Output = terminal.StandardOutput.ReadToEnd();
+                                // Standard output is read while waiting, so neither a full
+                                // redirected pipe nor a script that never exits blocks the wait.
+                                var output = terminal.StandardOutput.ReadToEndAsync();
                                 // A Timeout of 0 or less falls back to K_DEFAULT_TIMEOUT, e.g. 0
                                 // waits 15000 ms and 30000 waits 30000 ms.
                                 terminal.WaitForExit((script.Timeout > 0) ? script.Timeout : K_DEFAULT_TIMEOUT);
 
                                 // Success means the host exited within the wait with exit code 0.
-                                // A process still running counts as not executed.
-                                if (terminal.HasExited) { executed = (terminal.ExitCode == 0); }
+                                // A process still running is ended and counts as not executed.
+                                if (terminal.HasExited) { executed = (terminal.ExitCode == 0); } else { terminal.Kill(); }
+                                script.Output = output.Result;
                             }
+                            File.Delete(scriptFilePath);
                         }
                     }
                 }
@@ -536,6 +536,7 @@ namespace norlero.WizardLibrary.Scripts
                 Script = script.Script;
                 Timeout = script.Timeout;
                 Syntax = script.Syntax;
+                Message = script.Message;
             }
         }
 

@@ -24,9 +24,10 @@ namespace norlero.WizardLibrary.Scripts
                     terminal.StartInfo.RedirectStandardOutput = true;
                     terminal.StartInfo.CreateNoWindow = true;
                     terminal.Start();
-                    script.Output = terminal.StandardOutput.ReadToEnd();
+                    var output = terminal.StandardOutput.ReadToEndAsync();
                     terminal.WaitForExit((script.Timeout > 0) ? script.Timeout : wiz_ScriptIntegration.K_DEFAULT_TIMEOUT);
-                    if (terminal.HasExited) { executed = (terminal.ExitCode == 0); }
+                    if (terminal.HasExited) { executed = (terminal.ExitCode == 0); } else { terminal.Kill(); }
+                    script.Output = output.Result;
                 }
                 File.Delete(scriptFilePath);
             }

@@ -106,9 +106,9 @@ namespace norlero.WizardLibrary.Service
         {
             if (e.EventRecord!=null)
             {
-                // The watcher is disabled while one record is handled so that handling cannot
-                // overlap. The finally block turns it back on even if a handler throws.
-                watcher.Enabled = false;
+                // One record is handled at a time, so handling cannot overlap; the watcher keeps
+                // its place in the log. The finally block lets the next one in even if a handler throws.
+                System.Threading.Monitor.Enter(this);
                 try
                 {
 
@@ -130,7 +130,7 @@ namespace norlero.WizardLibrary.Service
                             e.EventRecord.FormatDescription());
                     }
                 }
-                finally { watcher.Enabled = true; }
+                finally { System.Threading.Monitor.Exit(this); }
             }
             
         }
@@ -139,9 +139,11 @@ namespace norlero.WizardLibrary.Service
         {
             // ReverseDirection makes the first record read the newest match, which gives the
             // bookmark for the latest event.
-            var reader = new EventLogReader(new EventLogQuery(log, pathType, Definition) { ReverseDirection = true });
-            EventRecord eventdetail = reader.ReadEvent();
-            return eventdetail == null ? null : eventdetail.Bookmark;
+            using (var reader = new EventLogReader(new EventLogQuery(log, pathType, Definition) { ReverseDirection = true }))
+            using (EventRecord eventdetail = reader.ReadEvent())
+            {
+                return eventdetail == null ? null : eventdetail.Bookmark;
+            }
         }
         /// <summary>
         /// stop the watcher

@@ -482,9 +482,9 @@ namespace norlero.WizardLibrary.Speech
             if ((textsToSpeech != null) && (textsToSpeech.Count > 0))
             {
                 _textsToSpeech.Clear();
-                // The caller's list is kept by reference. Progress is computed from it, so
-                // changing the list during speech changes the reported percentage.
-                _textsToSpeech = textsToSpeech;
+                // The caller's texts are copied, so clearing them later leaves the caller's list
+                // as it was. Progress is computed from the copy.
+                _textsToSpeech.AddRange(textsToSpeech);
 
                 _synthesizer.Volume = _volume;
                 _synthesizer.Rate = _rate;
