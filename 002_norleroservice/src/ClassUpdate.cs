@@ -65,7 +65,7 @@ namespace norlero.service
         {
             try
             {
-                string installerFilePath = string.Format(resourceFileName, version);
+                string installerFilePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), string.Format(resourceFileName, version));
                 if (File.Exists(installerFilePath))
                 {
                     File.Delete(installerFilePath);

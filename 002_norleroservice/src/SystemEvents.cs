@@ -82,7 +82,8 @@ namespace norlero.service
                         if (script.Execute())
                         {
                             notification.Description += string.Format("\n{0} \n {1}", script.Name, script.Output);
-                            notification.Details.Add("Script execution result", script.Output);
+                            notification.Details.TryGetValue("Script execution result", out string previous);
+                            notification.Details["Script execution result"] = previous == null ? script.Output : previous + "\n" + script.Output;
                         }
                     }
                 }

@@ -195,6 +195,7 @@ namespace norlero.service
         {
             this.StopUpdaterTimer();
             ClassUpdate.PerformUpdate();
+            this.StartUpdaterTimer();
         }
 
         /// <summary>
