@@ -83,6 +83,70 @@ namespace norlero.Tests
             }
         }
 
+        [Fact]
+        public void SignInTakesThePasswordTrimmedAsCreateAccountStoredIt()
+        {
+            Process server = SignedIn("Casa Luz", "luz@example.org", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            try
+            {
+                Link.User = new wiz_User();
+                Database.CleanUserInfo();
+                using (var main = new frmMain("full"))
+                {
+                    main.Show();
+                    var welcome = Assert.IsType<ucWelcome>(main.CurrentView);
+                    welcome.Controls.Find("input_username", true).Single().Text = "luz@example.org";
+                    welcome.Controls.Find("input_password", true).Single().Text = " secret1 ";
+                    ((Button)welcome.Controls.Find("btnSignIn", true).Single()).PerformClick();
+                    HandleMessagesUntil(() => main.CurrentView is ucAccount);
+                    Assert.IsType<ucAccount>(main.CurrentView);
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+
+        [Fact]
+        public void AccountViewShowsThePartnerTabWhenTheClientHasPartnerInfo()
+        {
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Process server = SignedIn("Casa Mar", "mar@example.org", dataFile);
+            server.Kill();
+            server.WaitForExit();
+            JObject data = JObject.Parse(File.ReadAllText(dataFile));
+            data["clients"].Last["partnerInfo"] = "<p>Partner</p>";
+            File.WriteAllText(dataFile, data.ToString());
+            server = LicenceRequestTests.StartSupportServer(dataFile, out int port);
+            Properties.Settings.Default.Endpoint = $"http://127.0.0.1:{port}/";
+            try
+            {
+                using (var main = new frmMain("hidden"))
+                {
+                    main.Visible = true;
+                    var tabs = (TabControl)Shown<ucAccount>(main, StringResources.geral_Account).Controls.Find("metroTabControl1", true).Single();
+                    HandleMessagesUntil(() => tabs.TabPages.ContainsKey("tpPartnerDynamicInfo"));
+                    Assert.True(tabs.TabPages.ContainsKey("tpPartnerDynamicInfo"));
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+
+        [Fact]
+        public void FoundFilesKeepTheirPlainPathAndEveryBoxTakesTheLayout()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "found file.txt");
+            var fileBox = new ucFileBox(new Uri(file).AbsoluteUri, DateTime.Now, DateTime.Now);
+            Assert.Equal(file, fileBox.CompleteFileName);
+            float layoutSize = new ucFileBox().Font.Size;
+            Assert.Equal(layoutSize, fileBox.Font.Size);
+            Assert.Equal(layoutSize, new ucSecurityBox(file, "Antivirus").Font.Size);
+        }
+
         /// <summary>Starts the stand-in with dataFile, creates an account there and signs it in through Link (a failed sign-in stops the stand-in).</summary>
         private static Process SignedIn(string name, string email, string dataFile)
         {

@@ -215,7 +215,7 @@ namespace norlero
                     {
                         if (!automatic)
                             OnShowMessage?.Invoke(StringResources.update_UpdateErrorWhileDownload, DialogType.Information, null, null);
-                        RegisterUpdate("0;" + version, Database.K_UPDATED_FAIL, true);
+                        RegisterUpdate("0;" + version, Database.K_UPDATED_FAIL, false);
                     }
                 }
             }
@@ -245,7 +245,7 @@ namespace norlero
         {
             try
             {
-                string filePatch = String.Format(resourceFileName, version);
+                string filePatch = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + String.Format(resourceFileName, version);
 
                 if (System.IO.File.Exists(filePatch))
                     System.IO.File.Delete(filePatch);

@@ -43,7 +43,7 @@ namespace norlero {
         public bool PreFilterMessage(ref Message m)
 #pragma warning restore RCS1046
         {
-            if (m.Msg == WM_HOTKEY_MSG_ID) {
+            if (m.Msg == WM_HOTKEY_MSG_ID && m.WParam.ToInt32() == _id) {
                 //fire event
                 HotKeyPressed?.Invoke(this, new EventArgs());
                 return true;

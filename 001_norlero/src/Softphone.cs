@@ -60,6 +60,7 @@ namespace norlero
             }
             catch (Exception ex) {
                 System.Console.WriteLine("Error during SIP registration: " + ex.ToString());
+                phoneLine_PhoneLineStateChanged(this, new RegistrationStateChangedArgs(RegState.Error, ex.Message));
             }
         }
 
@@ -144,18 +145,16 @@ namespace norlero
                     ConnectMedia();
                     break;
                 case CallState.HoldSuccess:
-                    ConnectMedia();
+                    DisconnectMedia();
                     break;
                 case CallState.HoldFailed:
-                    if (_call != null) {
-                        CallFinished();
-                    }
+                    // The call goes on as it was, so its media stays as it is.
                     break;
                 case CallState.RemoteHold:
                     DisconnectMedia();
                     break;
                 case CallState.RemoteResume:
-                    DisconnectMedia();
+                    ConnectMedia();
                     break;
             }
             if (CallStateChanged != null) {
@@ -226,6 +225,7 @@ namespace norlero
                     }
 
                     if (_call != null) {
+                        DisconnectMedia();
                         WireDownCallEvents();
                     }
                 }

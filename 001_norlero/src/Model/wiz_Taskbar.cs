@@ -52,7 +52,7 @@ namespace norlero.Model
             }
             catch(Exception)
             {
-
+                Position = TaskbarPosition.Unknown;
             }
         }
     }

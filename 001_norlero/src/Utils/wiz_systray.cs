@@ -165,6 +165,7 @@ namespace norlero.Utils
                 this.iconTimer.Tick -= new EventHandler(this.TimerProc);
 
                 this.iconTimer.Dispose();
+                this.doubleClickTimer.Dispose();
                 this.custom_contextMenu.Dispose();
                 this.notifyIcon.Visible = false;
                 this.notifyIcon.Dispose();
@@ -180,6 +181,7 @@ namespace norlero.Utils
                 if ((nTimes == -1 || nTimes > 0))
                 {
                     totalAnimations = nTimes;
+                    iconCounter = animationCounter = 0;
                     keepAnimationAlive = true;
                     iconTimer.Start();
                 }
@@ -231,10 +233,12 @@ namespace norlero.Utils
             {
                 case IconState.Normal:
                     keepAnimationAlive = false;
+                    iconTimer.Stop();
                     notifyIcon.Icon = Resources.icon_white;
                     break;
                 case IconState.Shadow:
                     keepAnimationAlive = false;
+                    iconTimer.Stop();
                     notifyIcon.Icon = Resources.icon_dark;
                     break;
                 case IconState.Blinking:

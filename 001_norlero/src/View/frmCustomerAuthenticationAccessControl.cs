@@ -97,7 +97,7 @@ namespace norlero.View
             string useremail = txbCustomerUsername.Text.Trim();
             string clientId = txbClientId.Text.Trim();
             
-            if (!string.IsNullOrEmpty(techUsername) && !string.IsNullOrEmpty(techPassword) && 
+            if (!string.IsNullOrEmpty(techUsername) && !string.IsNullOrEmpty(txbTechPassword.Text.Trim()) && 
                 !string.IsNullOrEmpty(useremail) && !string.IsNullOrEmpty(clientId))
             {
                 bool choice = Misc.ShowDialog_YesNo(StringResources.geral_ApplicationTitle, "This operation automatically signs in the provided user.\nIf the user does not exists in the given client ID, it will be automatically created and logged in.\n\nDo you want to proceed?");

@@ -157,7 +157,10 @@ namespace norlero.View.Full
 			this.cbProducts.DataSource = bindingSource;
 			this.cbProducts.ValueMember = "ClientId";
 			this.cbProducts.DisplayMember = "Name";
-			this.cbProducts.SelectedValue = System.Convert.ToInt32(Link.User.ClientID);
+			if (!string.IsNullOrEmpty(Link.User.ClientID))
+			{
+				this.cbProducts.SelectedValue = System.Convert.ToInt32(Link.User.ClientID);
+			}
 
 			this.cbProducts.SelectionChangeCommitted += new System.EventHandler(this.cbProducts_SelectionChangeCommitted);
 		}
@@ -184,6 +187,10 @@ namespace norlero.View.Full
 			{
 				this.partnerDynamicInfoBrowser.ScriptErrorsSuppressed = true;
 				this.partnerDynamicInfoBrowser.DocumentText = partnerInfo;
+				if (!this.metroTabControl1.TabPages.Contains(this.tpPartnerDynamicInfo))
+				{
+					this.metroTabControl1.TabPages.Add(this.tpPartnerDynamicInfo);
+				}
 			}
 			else
 			{
@@ -245,8 +252,9 @@ namespace norlero.View.Full
 						int iClientId = Convert.ToInt32(parameters[0]);
 						Link.RequestUser_Authentication(Link.User.Username, this.newPwd, iClientId);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						Database.InsertEvent("ucAccount.RequestUser_Authentication: " + ex.Message, "wizard", "me", true);
 					}
 				}
 			}
@@ -352,7 +360,7 @@ namespace norlero.View.Full
 				OnShowMessage(StringResources.password_NotChanged_CurrentNotDefined, ucDialog.DialogType.Information, null, null);
 				return;
 			}
-			if (string.IsNullOrEmpty(this.newPwd))
+			if (string.IsNullOrEmpty(this.tbNewPassword.Text.Trim()))
 			{
 				OnShowMessage(StringResources.password_NotChanged_NewNotDefined, ucDialog.DialogType.Information, null, null);
 				return;

@@ -40,11 +40,12 @@ namespace norlero.View.Full
         public ucFileBox(string completeFileNameURIString, DateTime created, DateTime modified)
         {
             InitializeComponent();
+            Link.LayoutConfig(this);
             var uri = new Uri(completeFileNameURIString);
 
             //file info is encoded with an URITYPE, so to be accepted by windows,
             //it must be transformed
-            this.CompleteFileName = uri.AbsolutePath;
+            this.CompleteFileName = uri.LocalPath;
             this.FilePath = Path.GetDirectoryName(CompleteFileName) + Path.DirectorySeparatorChar;
             this.FileName = Path.GetFileName(CompleteFileName);
             this.lblFileName.Text = this.FileName;

@@ -131,7 +131,10 @@ namespace norlero.View.Full
                 {
                     Process.Start(selectedFileBox.FilePath); //opens folder
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    WizardLibrary.Database.InsertEvent("ucFindFiles.userFilePathClick: " + ex.Message);
+                }
             }
         }
 
@@ -216,7 +219,7 @@ namespace norlero.View.Full
                 using (OleDbConnection conn = new OleDbConnection("Provider=Search.CollatorDSO;Extended Properties='Application=Windows';"))
                 {
 
-                    var keywords = screen.filter.Split(' ');
+                    var keywords = screen.filter.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     string csv = string.Empty;
                     if (keywords.Length > 0)
                         for (int i = 0; i < keywords.Length; i++)
@@ -322,6 +325,8 @@ namespace norlero.View.Full
         {
 
             workers.Remove(sender as BackgroundWorker);
+            if (e.Error != null)
+                WizardLibrary.Database.InsertEvent("ucFindFiles.backgroundWorker_DoWork_SearchWindowsIndexedFiles: " + e.Error.Message);
 
             if (workers.Count == 0)
             {

@@ -594,7 +594,7 @@ namespace norlero.View.Full
         /// </summary>
         private bool SaveCollectorsChanges()
         {
-            bool executed = false;
+            bool executed = true;
 
             if (dataGridViewCollectors.Rows.Count > 0)
             {
@@ -637,8 +637,7 @@ namespace norlero.View.Full
                 }
             }
 
-            // This is false if no row changed, so saving with nothing changed reports failure and
-            // reloads the grid.
+            // This is true if no row changed: saving with nothing changed fails nothing.
             return executed;
 
         }

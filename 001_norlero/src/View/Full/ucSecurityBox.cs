@@ -18,6 +18,7 @@ namespace norlero.View.Full
         public ucSecurityBox(string completeFileName, string name)
         {
             this.InitializeComponent();
+            Link.LayoutConfig(this);
 
             string s = Misc.ReplaceSpecialFolder(Path.GetDirectoryName(completeFileName));
             SecurityProductFilePath = s + Path.DirectorySeparatorChar + Path.GetFileName(completeFileName);
@@ -26,9 +27,6 @@ namespace norlero.View.Full
             this.labelProductName.Text = this.SecurityProductName;
         }
 
-        /// <summary>
-        /// Only this constructor applies Link.LayoutConfig.
-        /// </summary>
         public ucSecurityBox()
         {
             this.InitializeComponent();

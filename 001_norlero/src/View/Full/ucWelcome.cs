@@ -225,7 +225,7 @@ namespace norlero.View.Full
             {
                 if (!string.IsNullOrEmpty(input_username.Text.Trim()) && !string.IsNullOrEmpty(input_password.Text))
                 {
-                    Link.RequestUser_Authentication(input_username.Text.Trim(), Security.EncryptMD5(input_password.Text), 0);
+                    Link.RequestUser_Authentication(input_username.Text.Trim(), Security.EncryptMD5(input_password.Text.Trim()), 0);
                 }
                 else
                 {
@@ -396,7 +396,7 @@ namespace norlero.View.Full
                         }
                         else
                         {
-                            if (string.IsNullOrEmpty(passwd))
+                            if (string.IsNullOrEmpty(this.tbPassword.Text.Trim()))
                             {
                                 this.ManageLabelReport(tbPassword, Link.defaultFontColor, StringResources.createaccount_Mandatory);
                             }

@@ -61,18 +61,18 @@ namespace norlero.View.Minimal
         }
 
         /// <summary>
-        /// The button updates go through Invoke so they run on the UI thread whatever thread raises
-        /// this event.
+        /// The label and button updates go through Invoke so they run on the UI thread whatever
+        /// thread raises this event.
         /// </summary>
         private void Phone_CallStateChanged(object sender, CallStateChangedArgs e)
         {
-            this.toolStripStatusLabel_CallState.Text = e.State.ToString();
+            SetStatusLabel(this.toolStripStatusLabel_CallState, e.State.ToString());
 
             switch (e.State)
             {
                 case CallState.Denied:
                     ButtonsManagement(false);
-                    this.toolStripStatusLabel_CallState.Text += ": " + e.Error.ToString();
+                    SetStatusLabel(this.toolStripStatusLabel_CallState, e.State + ": " + e.Error.ToString());
                     break;
                 case CallState.Initiating:
                     ButtonsManagement(true);
@@ -92,10 +92,9 @@ namespace norlero.View.Minimal
                 case CallState.Completed:
                     ButtonsManagement(false);
                     break;
-                // A local hold is treated like a finished call: Call is enabled and Stop is
-                // disabled.
+                // A held call is still a call: Stop stays usable and Call disabled.
                 case CallState.LocalHeld:
-                    ButtonsManagement(false);
+                    ButtonsManagement(true);
                     break;
                 default:
                     break;
@@ -111,6 +110,14 @@ namespace norlero.View.Minimal
             EnableCallButton(!inCall);
 
             EnableStopButton(inCall);
+        }
+
+        private void SetStatusLabel(ToolStripStatusLabel label, string text)
+        {
+            if (this.InvokeRequired)
+                this.Invoke(new MethodInvoker(() => label.Text = text));
+            else
+                label.Text = text;
         }
 
         private void EnableCallButton(bool enable)
@@ -155,7 +162,7 @@ namespace norlero.View.Minimal
 
         private void Phone_PhoneLineStateChanged(object sender, RegistrationStateChangedArgs e)
         {
-            this.toolStripStatusLabel_LineState.Text = e.State.ToString();
+            SetStatusLabel(this.toolStripStatusLabel_LineState, e.State.ToString());
 
             switch (e.State)
             {
@@ -165,7 +172,7 @@ namespace norlero.View.Minimal
                     ButtonsManagement(false);
                     break;
                 case RegState.Error:
-                    this.toolStripStatusLabel_LineState.Text += ": " + e.Error.ToString();
+                    SetStatusLabel(this.toolStripStatusLabel_LineState, e.State + ": " + e.Error.ToString());
                     break;
             }
         }
