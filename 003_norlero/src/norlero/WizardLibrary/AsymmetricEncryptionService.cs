@@ -189,7 +189,6 @@ namespace norlero.WizardLibrary
 
             try
             {
-
                 rsaProvider.FromXmlString(publicKeyAsXml);
 
                 // The true flag selects OAEP padding, which Decrypt must match. With SHA-1 OAEP
@@ -232,7 +231,6 @@ namespace norlero.WizardLibrary
 
             try
             {
-
                 // Malformed Base64 throws here and is reported as a failure like any other error.
                 byte[] asBytes = Convert.FromBase64String(encryptedAsBase64);
 

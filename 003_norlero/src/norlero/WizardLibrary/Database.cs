@@ -321,9 +321,8 @@ namespace norlero.WizardLibrary
                                 cmd.CommandText = "SELECT IFNULL(MAX(ID), 0) as lastId FROM Events e, UserInfo i WHERE Type = '" + type + "' AND i.username = e.UserName";
                                 localId = Convert.ToInt32(cmd.ExecuteScalar());
                             }
-                            // Commit only after the ID is read. Any failure before it rolls back
-                            // the delete and the insert together, and localId keeps the value it
-                            // had.
+                            // Commit only after the ID is read. Any failure, the commit's too, rolls
+                            // back the delete and the insert together.
                             transaction.Commit();
                         }
                         catch (Exception exc)
