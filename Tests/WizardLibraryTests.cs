@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using norlero.WizardLibrary;
@@ -36,6 +39,26 @@ namespace norlero.Tests
             Assert.Equal(4, script.Id);
             Assert.Equal("echo 1", script.Script);
             Assert.Equal(wiz_Script.ScriptSyntax.ssPowerShell, script.Syntax);
+        }
+
+        /// <summary>Puts a powershell on the PATH that runs the script file with sh, as this machine has no PowerShell.</summary>
+        internal static void ShellAsPowerShell()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "norlero-powershell")).FullName;
+            File.WriteAllText(Path.Combine(dir, "powershell"), "#!/bin/sh\nexec sh \"$5\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir, "powershell")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(dir))
+                Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+        }
+
+        [Fact]
+        public void AScriptRunningPastItsTimeoutIsStoppedThere()
+        {
+            ShellAsPowerShell();
+            var watch = Stopwatch.StartNew();
+            Assert.False(new wiz_Script { Syntax = wiz_Script.ScriptSyntax.ssPowerShell, Script = "for i in $(seq 15); do sleep 1; done", Active = true, Timeout = 1000 }.Execute());
+            Assert.True(watch.Elapsed.TotalSeconds < 10, "waited " + watch.Elapsed);
         }
 
         [Fact]
