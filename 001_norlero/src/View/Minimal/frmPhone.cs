@@ -220,8 +220,13 @@ namespace norlero.View.Minimal
         protected override void Dispose(bool disposing)
         {
             // Phone events are detached first so no state change reaches controls that are being
-            // disposed.
+            // disposed; the phone closes with its screen.
             UnsubscribePhoneEvents();
+
+            if (disposing)
+            {
+                phone.Dispose();
+            }
 
             if (disposing && (components != null))
             {
