@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace sdk_desktop_csharp
 {
@@ -30,7 +29,7 @@ namespace sdk_desktop_csharp
                 });
                 using (var response = await httpClient.PostAsync(url, formContent).ConfigureAwait(continueOnCapturedContext: false))
                 {
-                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                    if (response.StatusCode == HttpStatusCode.OK)
                     {
                         Console.WriteLine("validation ok");
                         startRemoteAccess();
@@ -45,7 +44,6 @@ namespace sdk_desktop_csharp
         }
         
         private void startRemoteAccess()
- 
         {
             WebClient wc = new WebClient();
             var url = new Uri(Properties.Settings.Default.PortalUrl + "rel/DalmerioRemoteSupport.exe");

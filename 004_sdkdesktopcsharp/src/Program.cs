@@ -17,7 +17,7 @@ namespace sdk_desktop_csharp
             try
             {
                 Console.WriteLine("Initializing SDK...");
-                var task = Task.Run(() =>
+                Task.Run(() =>
                 {
                     platform.makeLicenseRequest("YOUR_LICENSE_KEY", "org.example.helper", args[1]);
                 });
