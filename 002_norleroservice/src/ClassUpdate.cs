@@ -6,7 +6,7 @@ using norlero.WizardLibrary;
 namespace norlero.service
 {
     /// <summary>
-    /// Handles the general service settings
+    /// Checks the update provider for a newer version and installs it
     /// </summary>
     public static class ClassUpdate
     {
@@ -99,7 +99,7 @@ namespace norlero.service
             {
                 if (!string.IsNullOrWhiteSpace(newVersion))
                 {
-                        string tmpInstaller = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), string.Format(resourceFileName, newVersion));
+                    string tmpInstaller = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), string.Format(resourceFileName, newVersion));
 
                     if (Misc.DownloadRemoteResource(K_PROVIDER_URL + string.Format(resourceFileName, newVersion), tmpInstaller))
                     {

@@ -66,7 +66,7 @@ namespace norlero.service
 
         public static void ToggleCounterAsync(wiz_Collector sourceCounter)
         {
-            Task t = Task.Factory.StartNew(
+            Task.Factory.StartNew(
                 () =>
                 {
                     ToggleCounter(sourceCounter);
@@ -76,7 +76,7 @@ namespace norlero.service
 
         /// <summary>
         /// Stops a given monitor and starts it so it is able to 
-        /// re-count and toigle from normal to inverse threshold.
+        /// re-count and toggle from normal to inverse threshold.
         /// </summary>
         /// <param name="sourceCounter">The monitor instance</param>
         public static void ToggleCounter(wiz_Collector sourceCounter)

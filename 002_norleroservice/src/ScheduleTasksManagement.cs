@@ -8,21 +8,21 @@ namespace norlero.service
     {
         public static void Start()
         {
-            Dictionary<int, wiz_ScheduleTask> dcList = Database.GetTasks();
+            Dictionary<int, wiz_ScheduleTask> tasks = Database.GetTasks();
 
-            foreach (var dc in dcList)
+            foreach (var task in tasks)
             {
-                dc.Value.Register();
+                task.Value.Register();
             }
         }
 
         public static void Stop()
         {
-            Dictionary<int, wiz_ScheduleTask> dcList = Database.GetTasks();
+            Dictionary<int, wiz_ScheduleTask> tasks = Database.GetTasks();
 
-            foreach (var dc in dcList)
+            foreach (var task in tasks)
             {
-                dc.Value.Stop();
+                task.Value.Stop();
             }
         }
 

@@ -216,8 +216,7 @@ namespace norlero.service
             int counterId = 0;
             if (!string.IsNullOrWhiteSpace(notificationXml))
             {
-                string notificationCounterName;
-                notificationCounterName = GetCounterNameFromNotification(GetXmlDocument(notificationXml));
+                string notificationCounterName = GetCounterNameFromNotification(GetXmlDocument(notificationXml));
                 if (!string.IsNullOrWhiteSpace(notificationCounterName))
                 {
                     try
@@ -396,31 +395,31 @@ namespace norlero.service
         #endregion
 
         #region event handlers
-        private static void ProcessMonitor_Stop(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
+        private static void ProcessMonitor_Stop(wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("process", "stop", eLevel, thresholdId, 0,
                 details, xml, description);
         }
 
-        private static void ProcessMonitor_Start(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
+        private static void ProcessMonitor_Start(wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("process", "start", eLevel, thresholdId, 0,
                 details, xml, description);
         }
 
-        private static void ProcessesManagement_ProcessNumberChanged(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
+        private static void ProcessesManagement_ProcessNumberChanged(wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("process", "number", eLevel, thresholdId, 0,
                 details, xml, description);
         }
 
-        private static void TrapMonitor_TrapEvent(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
+        private static void TrapMonitor_TrapEvent(wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("snmp", "trap", eLevel, thresholdId, 0,
                 details, xml, description);
         }
 
-        private static void EventLogMonitor_LogEvent(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
+        private static void EventLogMonitor_LogEvent(wiz_Notification.SeverityLevel eLevel, int thresholdId, Dictionary<string, string> details, string xml, string description)
         {
             int relatedCounterId = GetRelatedCounterId(xml);
 
@@ -430,19 +429,19 @@ namespace norlero.service
             }
         }
 
-        private static void NetworkMonitor_NotConnected(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, int id, Dictionary<string, string> details, string xml, string description)
+        private static void NetworkMonitor_NotConnected(wiz_Notification.SeverityLevel eLevel, int id, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("network", "not connected", eLevel, 0, 0,
                 details, xml, description);
         }
 
-        private static void NetworkMonitor_LowSpeed(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, Dictionary<string, string> details, string xml, string description)
+        private static void NetworkMonitor_LowSpeed(wiz_Notification.SeverityLevel eLevel, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("network", "low speed", eLevel, 0, 0,
                 details, xml, description);
         }
 
-        private static void DisksMonitor_LowSpace(norlero.WizardLibrary.Service.wiz_Notification.SeverityLevel eLevel, Dictionary<string, string> details, string xml, string description)
+        private static void DisksMonitor_LowSpace(wiz_Notification.SeverityLevel eLevel, Dictionary<string, string> details, string xml, string description)
         {
             ReportEvent("disk", "low space", eLevel, 0, 0,
                 details, xml, description);

@@ -175,9 +175,9 @@ namespace norlero.service
 
         private void StartUpdaterTimer()
         {
-                //Initialize a timer to 10 min that will be able to call the updater in case the file watcher goes down
-                updaterTimer.Elapsed += this.OnUpdaterTimerEvent;
-                updaterTimer.Start();
+            //Initialize a timer to 10 min that will be able to call the updater in case the file watcher goes down
+            updaterTimer.Elapsed += this.OnUpdaterTimerEvent;
+            updaterTimer.Start();
         }
 
         private void StopUpdaterTimer()
