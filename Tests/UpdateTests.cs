@@ -74,7 +74,7 @@ namespace norlero.Tests
             File.Delete(requestFile);
             File.Delete(installer);
             service.Properties.Settings.Default["ProviderUrl"] = StartProvider("9.9.9.8", out Process server);
-            var conn = new SQLiteConnection(string.Format(Database.K_SQLITECONECTIONSTRING, Database.SqliteDBName));
+            var conn = new SQLiteConnection(string.Format(Database.K_SQLITECONNECTIONSTRING, Database.SqliteDBName));
             conn.Open();
             var attempts = new SQLiteCommand("SELECT COUNT(*) FROM Events WHERE Message LIKE 'StartProcessAsSystemUser.StartProcessAndBypassUAC: ' || @installer || '%'", conn);
             attempts.Parameters.AddWithValue("@installer", installer);

@@ -21,7 +21,7 @@ namespace norlero.WizardLibrary
     public class Database
     {
         public static readonly string SqliteDBName = Misc.GetApplicationBasePath() + "wizard.s3db";
-        public const string K_SQLITECONECTIONSTRING = "Data Source={0}; Version=3";
+        public const string K_SQLITECONNECTIONSTRING = "Data Source={0}; Version=3";
         protected const int K_DAYS_TO_KEEP_DIALOGS = 120;
         protected const int K_DAYS_TO_KEEP_EVENTS = 30;
         protected const int K_DAYS_TO_KEEP_NOTIFICATIONS = 30;
@@ -78,7 +78,7 @@ namespace norlero.WizardLibrary
                 try
                 {
                     using (var schema = new StreamReader(typeof(Database).Assembly.GetManifestResourceStream("norlero.WizardLibrary.wizard.sql")))
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(schema.ReadToEnd(), conn))
@@ -109,7 +109,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
@@ -148,7 +148,7 @@ namespace norlero.WizardLibrary
             string date = DateTime.Now.ToString("yyyy-MM-dd HH':'mm':'ss");
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
@@ -185,7 +185,7 @@ namespace norlero.WizardLibrary
             string bSent = (sent) ? "Y" : "N";
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
@@ -275,7 +275,7 @@ namespace norlero.WizardLibrary
             string from = (message.senderIsAgent) ? message.message_from : "me";
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteTransaction transaction = conn.BeginTransaction())
@@ -350,7 +350,7 @@ namespace norlero.WizardLibrary
             long fileSize = 0;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
@@ -379,7 +379,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
@@ -412,7 +412,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteTransaction transaction = conn.BeginTransaction())
@@ -488,7 +488,7 @@ namespace norlero.WizardLibrary
             int offset = (numPage - 1) * numRecords;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -544,7 +544,7 @@ namespace norlero.WizardLibrary
             List<wiz_Message> events = new List<wiz_Message>();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -590,7 +590,7 @@ namespace norlero.WizardLibrary
             wiz_Message item = new wiz_Message();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -635,7 +635,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -662,7 +662,7 @@ namespace norlero.WizardLibrary
             wiz_Message item = new wiz_Message();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -704,7 +704,7 @@ namespace norlero.WizardLibrary
         {
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = conn.CreateCommand())
@@ -731,7 +731,7 @@ namespace norlero.WizardLibrary
             int lastId = 0;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -831,7 +831,7 @@ namespace norlero.WizardLibrary
             DateTime result = DateTime.MinValue;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -889,7 +889,7 @@ namespace norlero.WizardLibrary
             string version = "0";
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -926,7 +926,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -970,7 +970,7 @@ namespace norlero.WizardLibrary
             DateTime update = DateTime.MinValue;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1045,7 +1045,7 @@ namespace norlero.WizardLibrary
             try
             {
                 DateTime dateFrom = DateTime.Now.AddDays(-K_DAYS_TO_KEEP_NOTIFICATIONS);
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteTransaction transaction = conn.BeginTransaction())
@@ -1111,7 +1111,7 @@ namespace norlero.WizardLibrary
         {
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     string bShowWelcome = (showWelcome == true) ? "Y" : "N";
@@ -1168,7 +1168,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1201,7 +1201,7 @@ namespace norlero.WizardLibrary
         {
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1229,7 +1229,7 @@ namespace norlero.WizardLibrary
             string code = string.Empty;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1265,7 +1265,7 @@ namespace norlero.WizardLibrary
             string lang = "en";
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1300,7 +1300,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1326,7 +1326,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1352,7 +1352,7 @@ namespace norlero.WizardLibrary
         {
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1401,7 +1401,7 @@ namespace norlero.WizardLibrary
                 string _param = param.Value;
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         // Delete-then-insert in one transaction keeps exactly one row per code,
@@ -1448,7 +1448,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1664,7 +1664,7 @@ namespace norlero.WizardLibrary
             MessageActivity result = new MessageActivity();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1696,7 +1696,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1759,7 +1759,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1792,7 +1792,7 @@ namespace norlero.WizardLibrary
             int clientId = 0;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1817,12 +1817,12 @@ namespace norlero.WizardLibrary
             return clientId;
         }
 
-        public static int GetUsertId()
+        public static int GetUserId()
         {
             int userId = 0;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1842,7 +1842,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("DataBaseInterface.GetUsertId: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("DataBaseInterface.GetUserId: " + exc.Message, "wizard", "me", true);
             }
             return userId;
         }
@@ -1852,7 +1852,7 @@ namespace norlero.WizardLibrary
             string version = string.Empty;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1886,7 +1886,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1921,7 +1921,7 @@ namespace norlero.WizardLibrary
             Dictionary<int, wiz_Threshold> thresholds = new Dictionary<int, wiz_Threshold>();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -1977,7 +1977,7 @@ namespace norlero.WizardLibrary
             wiz_Threshold item = new wiz_Threshold();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2028,7 +2028,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2103,7 +2103,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2136,7 +2136,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2181,7 +2181,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2205,7 +2205,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2235,7 +2235,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2274,7 +2274,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2305,7 +2305,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2334,7 +2334,7 @@ namespace norlero.WizardLibrary
             List<int> scriptsIds = new List<int>();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2370,7 +2370,7 @@ namespace norlero.WizardLibrary
             bool result = false;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2477,7 +2477,7 @@ namespace norlero.WizardLibrary
             long notificationID = 0;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteTransaction transaction = conn.BeginTransaction())
@@ -2541,7 +2541,7 @@ namespace norlero.WizardLibrary
             {
                 try
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                    using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                     {
                         conn.Open();
                         using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2570,7 +2570,7 @@ namespace norlero.WizardLibrary
             HashSet<wiz_Notification> notifications = new HashSet<wiz_Notification>();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2635,7 +2635,7 @@ namespace norlero.WizardLibrary
             wiz_Notification notification = new wiz_Notification();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2690,7 +2690,7 @@ namespace norlero.WizardLibrary
             DateTime lastOccurrenceTime = DateTime.MinValue;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))
@@ -2729,7 +2729,7 @@ namespace norlero.WizardLibrary
             wiz_Threshold item = new wiz_Threshold();
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONECTIONSTRING, SqliteDBName)))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Format(K_SQLITECONNECTIONSTRING, SqliteDBName)))
                 {
                     conn.Open();
                     using (SQLiteCommand cmd = new SQLiteCommand(conn))

@@ -1,7 +1,3 @@
-using System.Data.SQLite;
-using System.Management;
-using System.Security.Cryptography;
-
 namespace norlero.WizardLibrary
 {
     /// <summary>

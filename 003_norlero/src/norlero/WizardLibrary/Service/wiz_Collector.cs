@@ -14,7 +14,7 @@ namespace norlero.WizardLibrary.Service
         /// The wait is 5000 ms, about 5 seconds, for each start, stop or delete call on the
         /// collector set.
         /// </summary>
-        const int K_WAINTING_TIME = 5000;
+        const int K_WAITING_TIME = 5000;
         private bool disposed;
 
         public wiz_Collector()
@@ -90,7 +90,7 @@ namespace norlero.WizardLibrary.Service
                     Task.Factory.StartNew(() =>
                     {
                         dataCollectorSet.start(true);
-                    }).Wait(K_WAINTING_TIME);
+                    }).Wait(K_WAITING_TIME);
     
                 }
                 catch (Exception ex)
@@ -137,7 +137,7 @@ namespace norlero.WizardLibrary.Service
                     Task.Factory.StartNew(() =>
                     {
                         dataCollectorSet.Stop(true);
-                    }).Wait(K_WAINTING_TIME);
+                    }).Wait(K_WAITING_TIME);
                 }
             }
             catch (Exception ex)
@@ -167,7 +167,7 @@ namespace norlero.WizardLibrary.Service
                             {
                                 dataCollectorSet.DataCollectors.Clear();
                                 dataCollectorSet.Delete();
-                            }).Wait(K_WAINTING_TIME);
+                            }).Wait(K_WAITING_TIME);
                             break;
                     }
                 }
