@@ -12,7 +12,7 @@ namespace norlero
     public static class ClassUpdate
     {
 
-        #region | COSTANTS |
+        #region | CONSTANTS |
         internal static string K_PROVIDER_URL => Properties.Settings.Default.ProviderUrl;
         internal const int K_DAYS = 3;
         #endregion
@@ -52,8 +52,8 @@ namespace norlero
 
         public static bool IsTimeToCheckUpdate()
         {
-            DateTime LU = Database.GetDateTimeFromLastUpdate();
-            return LU.AddDays(K_DAYS) < DateTime.Now;
+            DateTime lastUpdate = Database.GetDateTimeFromLastUpdate();
+            return lastUpdate.AddDays(K_DAYS) < DateTime.Now;
         }
 
         public static bool PerformUpdate(bool automatic)
@@ -74,12 +74,12 @@ namespace norlero
                 {
                     //
                     // Prepare an answer to user, to approve or not update to new version.
-                    String pdMsg = StringResources.update_UpdateAvailable.Replace("%MY_VERSION%", oldVersion);
-                    pdMsg = pdMsg.Replace("%NEW_VERSION%", newVersion);
+                    String updateMessage = StringResources.update_UpdateAvailable.Replace("%MY_VERSION%", oldVersion);
+                    updateMessage = updateMessage.Replace("%NEW_VERSION%", newVersion);
 
                     if (!automatic)
                     {
-                        OnShowMessage?.Invoke(pdMsg, View.Full.ucDialog.DialogType.YesNo, null, NotifyServiceToUpdate);
+                        OnShowMessage?.Invoke(updateMessage, View.Full.ucDialog.DialogType.YesNo, null, NotifyServiceToUpdate);
                     }
                 }//new version is available
                 else
@@ -88,9 +88,9 @@ namespace norlero
                     // Prepare a message to user, inform there is no new version.
                     if (!automatic)
                     {
-                        String ltMsg = StringResources.update_UpdateUnavailable.Replace("%MY_VERSION%", oldVersion);
-                        ltMsg = ltMsg.Replace("%NEW_VERSION%", newVersion);
-                        OnShowMessage?.Invoke(ltMsg, View.Full.ucDialog.DialogType.Information, null, null);
+                        String noUpdateMessage = StringResources.update_UpdateUnavailable.Replace("%MY_VERSION%", oldVersion);
+                        noUpdateMessage = noUpdateMessage.Replace("%NEW_VERSION%", newVersion);
+                        OnShowMessage?.Invoke(noUpdateMessage, View.Full.ucDialog.DialogType.Information, null, null);
                     }
                 }//No update is available
             }
@@ -115,21 +115,19 @@ namespace norlero
                 //
                 // Create file into user folder
                 // service monitors this file and shuts down program to perform the update opperation.
-                string doorFile;
-
-                doorFile = System.IO.Path.Combine(KnownFolders.GetPath(KnownFolders.KnownFolder.CommonDownloads), "askWhizz.txt");
+                string requestFile = System.IO.Path.Combine(KnownFolders.GetPath(KnownFolders.KnownFolder.CommonDownloads), "askWhizz.txt");
 
                 try
                 {
-                    using (System.IO.StreamWriter file = new System.IO.StreamWriter(doorFile, true))
+                    using (System.IO.StreamWriter file = new System.IO.StreamWriter(requestFile, true))
                     {
                         file.WriteLine(DateTime.Now.ToString() + " | SessionID=" + NativeMethods.Kernel32.WTSGetActiveConsoleSessionId());
                         file.Close();
                     }
                 }
-                catch (Exception vErr)
+                catch (Exception ex)
                 {
-                    Database.InsertEvent("Link.NotifyServiceToUpdate: " + vErr.Message, "wizard", "me", true);
+                    Database.InsertEvent("Link.NotifyServiceToUpdate: " + ex.Message, "wizard", "me", true);
                 }
             }
 
@@ -180,34 +178,34 @@ namespace norlero
         {
             try
             {
-                var theParameters = e.Argument as List<object>;
-                string version = theParameters[0].ToString();
-                bool automatic = Convert.ToBoolean(theParameters[1]);
+                var parameters = e.Argument as List<object>;
+                string version = parameters[0].ToString();
+                bool automatic = Convert.ToBoolean(parameters[1]);
 
                 //
                 // Check the new installer version
                 if (!String.IsNullOrEmpty(version))
                 {
-                    string filePatch = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + String.Format(resourceFileName, version);
+                    string filePath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + String.Format(resourceFileName, version);
 
-                    if (Misc.DownloadRemoteResource(K_PROVIDER_URL + String.Format(resourceFileName, version), filePatch))
+                    if (Misc.DownloadRemoteResource(K_PROVIDER_URL + String.Format(resourceFileName, version), filePath))
                     {
-                        if (System.IO.File.Exists(filePatch))
+                        if (System.IO.File.Exists(filePath))
                         {
                             string argument = " /SP /VERYSILENT /SUPPRESSMSGBOXES /LOG=install.log";
 
                             if (Misc.IsRunningInAdministratorMode())
                             {
-                                Misc.StartProcess("", filePatch, argument);
+                                Misc.StartProcess("", filePath, argument);
                             }
                             else
                             {
                                 string userName = string.Empty;
-                                string sdomain = string.Empty;
-                                string spwd = string.Empty;
+                                string domain = string.Empty;
+                                string password = string.Empty;
 
-                                Database.GetAdministratorSettings(out userName, out sdomain, out spwd);
-                                Misc.StartProcessAs(userName, sdomain, Security.Decrypt(spwd), filePatch, argument);
+                                Database.GetAdministratorSettings(out userName, out domain, out password);
+                                Misc.StartProcessAs(userName, domain, Security.Decrypt(password), filePath, argument);
                             }
                         }
                     }
@@ -219,10 +217,10 @@ namespace norlero
                     }
                 }
             }
-            catch (Exception ez)
+            catch (Exception ex)
             {
                 // Perform error log to wizard database
-                Database.InsertEvent("classUpdate.Update: " + ez.Message, "wizard", "me", true);
+                Database.InsertEvent("classUpdate.Update: " + ex.Message, "wizard", "me", true);
             }
         }
 
@@ -245,14 +243,14 @@ namespace norlero
         {
             try
             {
-                string filePatch = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + String.Format(resourceFileName, version);
+                string filePath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + System.IO.Path.DirectorySeparatorChar + String.Format(resourceFileName, version);
 
-                if (System.IO.File.Exists(filePatch))
-                    System.IO.File.Delete(filePatch);
+                if (System.IO.File.Exists(filePath))
+                    System.IO.File.Delete(filePath);
             }
-            catch (Exception ez)
+            catch (Exception ex)
             {
-                Database.InsertEvent("classUpdate.DeleteInstaller: " + ez.Message, "wizard", "me", true);
+                Database.InsertEvent("classUpdate.DeleteInstaller: " + ex.Message, "wizard", "me", true);
             }
         }
         #endregion

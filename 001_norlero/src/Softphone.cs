@@ -10,7 +10,7 @@ namespace norlero
     {
         private ISoftPhone _softphone;
         private IPhoneLine _phoneLine;
-        private RegState _phoneLineInformation;
+        private RegState _phoneLineState;
         private IPhoneCall _call;
         private Microphone _microphone;
         private Speaker _speaker;
@@ -71,7 +71,7 @@ namespace norlero
         /// <param name="sender">The sender of the event.</param>
         /// <param name="e">The arguments of the event.</param>
         private void phoneLine_PhoneLineStateChanged(object sender, RegistrationStateChangedArgs e) {
-            _phoneLineInformation = e.State;
+            _phoneLineState = e.State;
 
             if (PhoneLineStateChanged != null) {
                 PhoneLineStateChanged(sender, e);
@@ -173,7 +173,7 @@ namespace norlero
         /// </summary>
         /// <param name="numberToDial"></param>
         public void StartCall(string numberToDial) {
-            if (_phoneLineInformation != RegState.RegistrationSucceeded) {
+            if (_phoneLineState != RegState.RegistrationSucceeded) {
                 return;
             }
 

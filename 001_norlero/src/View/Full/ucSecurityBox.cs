@@ -20,8 +20,8 @@ namespace norlero.View.Full
             this.InitializeComponent();
             Link.LayoutConfig(this);
 
-            string s = Misc.ReplaceSpecialFolder(Path.GetDirectoryName(completeFileName));
-            SecurityProductFilePath = s + Path.DirectorySeparatorChar + Path.GetFileName(completeFileName);
+            string folder = Misc.ReplaceSpecialFolder(Path.GetDirectoryName(completeFileName));
+            SecurityProductFilePath = folder + Path.DirectorySeparatorChar + Path.GetFileName(completeFileName);
 
             this.SecurityProductName = name;
             this.labelProductName.Text = this.SecurityProductName;
@@ -43,8 +43,8 @@ namespace norlero.View.Full
             // The stored path has already been through ReplaceSpecialFolder once, and here it goes
             // through again. The directory becomes the working directory and the bare file name is
             // the program to start.
-            string s = Misc.ReplaceSpecialFolder(Path.GetDirectoryName(SecurityProductFilePath));
-            string workingDirectory = s + Path.DirectorySeparatorChar;
+            string folder = Misc.ReplaceSpecialFolder(Path.GetDirectoryName(SecurityProductFilePath));
+            string workingDirectory = folder + Path.DirectorySeparatorChar;
             string app = Path.GetFileName(SecurityProductFilePath);
             // The product name label and the launch tile both arrive here. A false result only
             // shows a balloon and nothing is retried.

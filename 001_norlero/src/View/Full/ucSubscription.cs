@@ -129,8 +129,8 @@ namespace norlero.View.Full
                 CultureInfo ci = Link.CurrentCulture();
 
                 //valores a serem exibidos
-                string value1 = "0";
-                string value2 = "0";
+                string priceWhole = "0";
+                string priceFraction = "0";
 
                 // The price text is split on the current culture's currency decimal separator into
                 // whole and fractional parts, e.g. "9,99" with "," gives "9" and "99", while "10"
@@ -139,11 +139,11 @@ namespace norlero.View.Full
 
                 if (vals.Length > 0)
                 {
-                    value1 = vals[0];
+                    priceWhole = vals[0];
 
                     if (vals.Length > 1)
                     {
-                        value2 = vals[1];
+                        priceFraction = vals[1];
                     }
                 }
 
@@ -152,11 +152,10 @@ namespace norlero.View.Full
                 string[] subscriptionDescriptionSplitted = plan.SelectToken("Description").ToString().Trim().Split(new char[] { '*' }, System.StringSplitOptions.RemoveEmptyEntries);
                 string subscribeNow = StringResources.geral_SubscribeNow.Trim().ToUpper();
 
-                // Despite its name, this holds the description pieces as a JSON array for the
-                // page.
-                string workingHoursCulture = JsonConvert.SerializeObject(subscriptionDescriptionSplitted);
+                // The description pieces as a JSON array for the page.
+                string descriptionJson = JsonConvert.SerializeObject(subscriptionDescriptionSplitted);
 
-                object[] funcParam = new object[] { title, name, value1, value2, currencySymbol, workingHoursCulture, subscribeNow };
+                object[] funcParam = new object[] { title, name, priceWhole, priceFraction, currencySymbol, descriptionJson, subscribeNow };
 
                 try
                 {

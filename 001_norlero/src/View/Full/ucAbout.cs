@@ -68,8 +68,7 @@ namespace norlero.View.Full
 		private void LinkLicense_Click(object sender, EventArgs e)
 		{
 			string langExtension = string.Empty;
-			char[] chrArray = new char[] { '-' };
-			string[] langArray = Link.User.Culture.Split(chrArray);
+			string[] langArray = Link.User.Culture.Split('-');
 			if (langArray.Length != 0 && !langArray[0].Equals("pt"))
 			{
 				langExtension = string.Concat(langArray[0], "/");

@@ -41,7 +41,7 @@ namespace norlero.View.Full
 			Link.LayoutConfig(this);
 		}
 
-		public ucDialog(string title, string message, ucDialog.DialogType dialogType, object[] parameters)
+		public ucDialog(string title, string message, DialogType dialogType, object[] parameters)
 		{
 			this.InitializeComponent();
 			Link.LayoutConfig(this);
@@ -52,11 +52,11 @@ namespace norlero.View.Full
 			this.ButtonsManagement(dialogType);
 		}
 
-		private void ButtonsManagement(ucDialog.DialogType dialogType)
+		private void ButtonsManagement(DialogType dialogType)
 		{
 			switch (dialogType)
 			{
-				case ucDialog.DialogType.Information:
+				case DialogType.Information:
 				{
 					this.btnNo.Visible = false;
 					this.btnOk.Visible = true;
@@ -69,7 +69,7 @@ namespace norlero.View.Full
 					this.btnOk.Focus();
 					break;
 				}
-				case ucDialog.DialogType.Error:
+				case DialogType.Error:
 				{
 					this.btnNo.Visible = false;
 					this.btnOk.Visible = true;
@@ -82,7 +82,7 @@ namespace norlero.View.Full
 					this.btnOk.Focus();
 					break;
 				}
-				case ucDialog.DialogType.YesNo:
+				case DialogType.YesNo:
 				{
 					this.btnNo.Visible = true;
 					this.btnOk.Visible = false;
@@ -108,11 +108,7 @@ namespace norlero.View.Full
 		{
 			if (sender is Button)
 			{
-				ucDialog.ButtonClickEventHandler buttonClick = this.ButtonClick;
-				if (buttonClick != null)
-				{
-					buttonClick((sender as Button).DialogResult, this.parameters);
-				}
+				this.ButtonClick?.Invoke((sender as Button).DialogResult, this.parameters);
 			}
 		}
 
@@ -199,7 +195,7 @@ namespace norlero.View.Full
 			base.ResumeLayout(false);
 		}
 
-		public event ucDialog.ButtonClickEventHandler ButtonClick;
+		public event ButtonClickEventHandler ButtonClick;
 
 		public delegate void ButtonClickEventHandler(DialogResult e, object[] parameters);
 

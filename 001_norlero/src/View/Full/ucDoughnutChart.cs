@@ -44,13 +44,12 @@ namespace norlero.View.Full
 				DataPoint dataPoint = null;
 				for (int i = 0; i < count; i++)
 				{
-					DataPoint dataPoint1 = new DataPoint()
+					dataPoint = new DataPoint()
 					{
 						YValues = new double[] { values[i] },
-						Label = string.Format("{0:P1}", values[i] / Enumerable.Sum(values)),
+						Label = string.Format("{0:P1}", values[i] / values.Sum()),
 						LegendText = string.Format("{0}: {1:F1}{2}", labels[i], values[i], measureUnit)
 					};
-					dataPoint = dataPoint1;
 					series.Points.Add(dataPoint);
 				}
 				this.DoughnutChart.Series.Add(series);
@@ -69,10 +68,10 @@ namespace norlero.View.Full
 				TextAnnotation textAnn = new TextAnnotation();
 				this.DoughnutChart.Annotations.Add(textAnn);
 				textAnn.Text = this.Annotation;
-				textAnn.Width = (double)e.Position.Width;
-				textAnn.Height = (double)e.Position.Height;
-				textAnn.X = (double)e.Position.X;
-				textAnn.Y = (double)e.Position.Y;
+				textAnn.Width = e.Position.Width;
+				textAnn.Height = e.Position.Height;
+				textAnn.X = e.Position.X;
+				textAnn.Y = e.Position.Y;
 			}
 		}
 
