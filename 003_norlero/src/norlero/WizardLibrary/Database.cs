@@ -576,7 +576,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("Database.GetMessages: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("Database.GetEvents: " + exc.Message, "wizard", "me", true);
             }
             return events;
         }
@@ -691,7 +691,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("Database.GetMessage: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("Database.GetMessageByConversationId: " + exc.Message, "wizard", "me", true);
             }
             return item;
         }
@@ -2221,7 +2221,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("DeleteThresholds: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("DeleteDeactivatedThresholds: " + exc.Message, "wizard", "me", true);
             }
             return result;
         }
@@ -2249,7 +2249,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("DeleteThresholds: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("DeactivateAllThresholds: " + exc.Message, "wizard", "me", true);
             }
             return result;
         }
@@ -2463,7 +2463,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("GetProcess: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("GetDataCollectors: " + exc.Message, "wizard", "me", true);
             }
             return collectors;
         }

@@ -81,13 +81,13 @@ namespace norlero.WizardLibrary.Service
                     }
                     else
                     {
-                        Database.InsertEvent("wiz_ScheduleTask.Start: not a valid task definition! " + Definition, "wizard", "me", true);
+                        Database.InsertEvent("wiz_ScheduleTask.Register: not a valid task definition! " + Definition, "wizard", "me", true);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Database.InsertEvent("wiz_ScheduleTask.Start: " + ex.Message, "wizard", "me", true);
+                Database.InsertEvent("wiz_ScheduleTask.Register: " + ex.Message, "wizard", "me", true);
             }
         }
 
