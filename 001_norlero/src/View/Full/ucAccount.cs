@@ -441,7 +441,7 @@ namespace norlero.View.Full
 			}
 			catch (Exception ex)
 			{
-				Database.InsertEvent("frmMain.setHeroCard: " + ex.Message, "wizard", "me", true);
+				Database.InsertEvent("ucAccount.UpdateUserPicture: " + ex.Message, "wizard", "me", true);
 			}
 		}
 		#endregion Load & Settings

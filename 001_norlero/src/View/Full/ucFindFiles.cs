@@ -91,7 +91,7 @@ namespace norlero.View.Full
             }
             catch (Exception ex)
             {
-                WizardLibrary.Database.InsertEvent("usFindFiles.AddFileBox: " + ex.Message);
+                WizardLibrary.Database.InsertEvent("ucFindFiles.AddFileBox: " + ex.Message);
             }
 
         }
