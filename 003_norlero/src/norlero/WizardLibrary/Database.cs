@@ -2557,7 +2557,7 @@ namespace norlero.WizardLibrary
                 }
                 catch (Exception exc)
                 {
-                    Database.InsertEvent("MarkAsSent: " + exc.Message, "wizard", "me", true);
+                    Database.InsertEvent("MarkNotificationAsSent: " + exc.Message, "wizard", "me", true);
                 }
             }
         }
@@ -2715,7 +2715,7 @@ namespace norlero.WizardLibrary
             }
             catch (Exception exc)
             {
-                Database.InsertEvent("Database.LastNotificationFromSourceThresholdId: " + exc.Message, "wizard", "me", true);
+                Database.InsertEvent("Database.LastNotificationTimeFromSourceThresholdId: " + exc.Message, "wizard", "me", true);
             }
             return lastOccurrenceTime;
         }

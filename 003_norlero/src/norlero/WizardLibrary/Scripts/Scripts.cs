@@ -346,7 +346,7 @@ namespace norlero.WizardLibrary.Scripts
                 }
                 catch (Exception e)
                 {
-                    Database.InsertEvent("wiz_ScriptIntegration.ExecuteAsConsoleScript: " + e.Message, "wizard");
+                    Database.InsertEvent("wiz_ScriptIntegration.ExecuteAsVBScript: " + e.Message, "wizard");
                 }
             }
 
