@@ -104,7 +104,7 @@ namespace norlero.View.Full
                     // Only hero cards are rendered; any other content type is skipped.
                     switch (contentType)
                     {
-                        case "application/vnd.microsoft.card.hero":
+                        case HeroCard.ContentType:
                             HeroCard heroCard = JsonConvert.DeserializeObject<HeroCard>(attachment.Content.ToString());
 
                             SetHeroCard(heroCard.Title, heroCard.Subtitle, heroCard.Text, GetImageFromHeroCard(heroCard), heroCard.Buttons);
@@ -164,7 +164,7 @@ namespace norlero.View.Full
                 {
                     // Script or document errors are logged and not rethrown, so later cards are
                     // still added.
-                    Database.InsertEvent("ucEntryPanel.setHeroCard: " + ex.Message, "wizard", "me", true);
+                    Database.InsertEvent("ucEntryPanel.SetHeroCard: " + ex.Message, "wizard", "me", true);
                 }
             }
         }
@@ -209,7 +209,7 @@ namespace norlero.View.Full
             }
             catch (Exception ex)
             {
-                Database.InsertEvent("ucEntryPanel.GetImageUrlFromHeroCard: " + ex.Message, "wizard", "me", true);
+                Database.InsertEvent("ucEntryPanel.GetImageFromHeroCard: " + ex.Message, "wizard", "me", true);
             }
 
             return imageUrl;

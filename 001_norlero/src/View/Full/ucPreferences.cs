@@ -272,7 +272,7 @@ namespace norlero.View.Full
             }
             catch (Exception ex)
             {
-                Database.InsertEvent("ucPreferences.cbCultures_SelectedIndexChanged: " + ex.Message, "wizard", "me", true);
+                Database.InsertEvent("ucPreferences.cbCultures_SelectionChangeCommitted: " + ex.Message, "wizard", "me", true);
             }
         }
 
